@@ -1,4 +1,3 @@
-using QWhale.Common;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -200,85 +199,10 @@ namespace ZalleVio
         {
             try
             {
-                System.Text.StringBuilder strContent = new System.Text.StringBuilder();
                 // FileShare.ReadWrite lets the viewer open a log the agent is still writing to.
                 using (System.IO.FileStream fStream = System.IO.File.Open(fname, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
                 {
-                    using (System.IO.BufferedStream bfStream = new System.IO.BufferedStream(fStream))
-                    {
-                        using (System.IO.StreamReader sReader = new System.IO.StreamReader(bfStream))
-                        {
-                            string strBuffer;
-                            // These flags carry state from one line to the next, so later lines
-                            // can inherit the keep or drop decision of the header line above them.
-                            bool errorline = false;
-                            bool filterline = false;
-                            while ((strBuffer = sReader.ReadLine()) != null)
-                            {
-                                if (CheckBoxError.Checked)
-                                {
-                                    // Error-only mode assumes a fixed line layout where the level
-                                    // starts at column 43, and the Length > 50 guard keeps
-                                    // Substring(43, 5) in range. A line with level ERROR starts a
-                                    // kept block and is prefixed with a blank line.
-                                    if ((strBuffer.Length > 50) && (strBuffer.Substring(43, 5) == "ERROR"))
-                                    {
-                                        strContent.Append("\r\n");
-                                        strContent.Append(FormatJson(strBuffer));
-                                        errorline = true;
-                                    }
-                                    else if ((strBuffer.Length > 50) && ((strBuffer.Substring(43, 4) == "INFO") || (strBuffer.Substring(43, 5) == "DEBUG")))
-                                    {
-                                        errorline = false;
-                                    }
-                                    else if (errorline)
-                                    {
-                                        if (strBuffer.Length != 0) strContent.Append(FormatJson(strBuffer));
-                                    }
-                                }
-                                else if ((ComboBoxFilters.Text != "All") && (ComboBoxFilters.Text != ""))
-                                {
-                                    var filter = ComboBoxFilters.Text.ToLower();
-                                    var input = strBuffer;
-                                    if (input.Contains("] "))
-                                    {
-                                        try
-                                        {
-                                            filterline = false;
-                                            // The component name is taken as the second
-                                            // space-separated token after the second "] " in the
-                                            // line. For "[a] [b] 12 Name rest", the token after
-                                            // "12" is "Name". The first cut is computed on
-                                            // strBuffer, which is the same text as input at that
-                                            // point.
-                                            input = input.Substring(strBuffer.IndexOf("] ")+2);
-                                            input = input.Substring(input.IndexOf("] ") + 2);
-                                            input = input.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(1).FirstOrDefault();
-                                            // FirstOrDefault yields null when the tail has fewer
-                                            // than two tokens, and ToLower then throws. The empty
-                                            // catch skips such a line and leaves filterline false,
-                                            // so its continuation lines are dropped as well.
-                                            if (input.ToLower().Contains(filter))
-                                            {
-                                                strContent.Append(FormatJson(strBuffer));
-                                                filterline = true;
-                                            }
-
-                                        }
-                                        catch
-                                        {
-                                        }
-                                    }
-                                    else if (filterline)
-                                    {
-                                        strContent.Append(FormatJson(strBuffer));
-                                    }
-                                }
-                                else strContent.Append(FormatJson(strBuffer));
-                            }
-                            return strContent.ToString();
-                        }
-                    }
+                    return FilterLog(fStream, CheckBoxError.Checked, ComboBoxFilters.Text, CheckBoxFormatJson.Checked);
                 }
             }
             catch (System.Exception eR)
@@ -291,10 +215,94 @@ namespace ZalleVio
         }
 
         /// <summary>
+        /// Applies the errors-only, component filter and JSON rules to the log read from the
+        /// stream's position on. The Agent Log page of the main window shares them.
+        /// </summary>
+        internal static string FilterLog(System.IO.Stream fStream, bool errorsOnly, string filterText, bool formatJson)
+        {
+            System.Text.StringBuilder strContent = new System.Text.StringBuilder();
+            using (System.IO.BufferedStream bfStream = new System.IO.BufferedStream(fStream))
+            {
+                using (System.IO.StreamReader sReader = new System.IO.StreamReader(bfStream))
+                {
+                    string strBuffer;
+                    // These flags carry state from one line to the next, so later lines
+                    // can inherit the keep or drop decision of the header line above them.
+                    bool errorline = false;
+                    bool filterline = false;
+                    while ((strBuffer = sReader.ReadLine()) != null)
+                    {
+                        if (errorsOnly)
+                        {
+                            // Error-only mode assumes a fixed line layout where the level
+                            // starts at column 43, and the Length > 50 guard keeps
+                            // Substring(43, 5) in range. A line with level ERROR starts a
+                            // kept block and is prefixed with a blank line.
+                            if ((strBuffer.Length > 50) && (strBuffer.Substring(43, 5) == "ERROR"))
+                            {
+                                strContent.Append("\r\n");
+                                strContent.Append(FormatJson(strBuffer, formatJson));
+                                errorline = true;
+                            }
+                            else if ((strBuffer.Length > 50) && ((strBuffer.Substring(43, 4) == "INFO") || (strBuffer.Substring(43, 5) == "DEBUG")))
+                            {
+                                errorline = false;
+                            }
+                            else if (errorline)
+                            {
+                                if (strBuffer.Length != 0) strContent.Append(FormatJson(strBuffer, formatJson));
+                            }
+                        }
+                        else if ((filterText != "All") && (filterText != ""))
+                        {
+                            var filter = filterText.ToLower();
+                            var input = strBuffer;
+                            if (input.Contains("] "))
+                            {
+                                try
+                                {
+                                    filterline = false;
+                                    // The component name is taken as the second
+                                    // space-separated token after the second "] " in the
+                                    // line. For "[a] [b] 12 Name rest", the token after
+                                    // "12" is "Name". The first cut is computed on
+                                    // strBuffer, which is the same text as input at that
+                                    // point.
+                                    input = input.Substring(strBuffer.IndexOf("] ")+2);
+                                    input = input.Substring(input.IndexOf("] ") + 2);
+                                    input = input.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(1).FirstOrDefault();
+                                    // FirstOrDefault yields null when the tail has fewer
+                                    // than two tokens, and ToLower then throws. The empty
+                                    // catch skips such a line and leaves filterline false,
+                                    // so its continuation lines are dropped as well.
+                                    if (input.ToLower().Contains(filter))
+                                    {
+                                        strContent.Append(FormatJson(strBuffer, formatJson));
+                                        filterline = true;
+                                    }
+
+                                }
+                                catch
+                                {
+                                }
+                            }
+                            else if (filterline)
+                            {
+                                strContent.Append(FormatJson(strBuffer, formatJson));
+                            }
+                        }
+                        else strContent.Append(FormatJson(strBuffer, formatJson));
+                    }
+                    return strContent.ToString();
+                }
+            }
+        }
+
+        /// <summary>
         /// Every path appends "\r\n", because ReadLine strips line endings and callers append this
         /// result directly.
         /// </summary>
-        object FormatJson(string input)
+        static object FormatJson(string input, bool formatJson)
         {
             try
             {
@@ -318,7 +326,7 @@ namespace ZalleVio
 
                     // In indented mode, each line of the pretty-printed JSON is indented by three
                     // tabs under the prefix.
-                    if (CheckBoxFormatJson.Checked) return prefix + "\r\n\t\t\t" + string.Join("\r\n\t\t\t", JObject.Parse(json).ToString().Split(new[] { "\r\n" }, StringSplitOptions.None)) + "\r\n";
+                    if (formatJson) return prefix + "\r\n\t\t\t" + string.Join("\r\n\t\t\t", JObject.Parse(json).ToString().Split(new[] { "\r\n" }, StringSplitOptions.None)) + "\r\n";
                     else return prefix + JObject.Parse(json).ToString(Formatting.None) + "\r\n";
                 }
                 else if (input.Contains("\"data\": \"{\\\""))
@@ -364,7 +372,7 @@ namespace ZalleVio
             try
             {
                 string commondata = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-                string mbamlogpath = commondata + @"\Malwarebytes Endpoint Agent\Logs";
+                string mbamlogpath = commondata + @"\Draberia Endpoint Agent\Logs";
 
                 OpenFileDialog openFileDialog1 = new OpenFileDialog()
                 {

@@ -12,8 +12,6 @@ using System.Windows.Forms;
 using Bunifu.UI.WinForms;
 using log4net;
 using MBEADomain.Utils;
-using MBEADomain.Utils.Editors;
-using MBEADomain.Utils.Logging;
 using Newtonsoft.Json.Linq;
 
 namespace ZalleVio
@@ -729,6 +727,132 @@ namespace ZalleVio
         private void ThinButtonRefresh_Click_1(object sender, EventArgs e)
         {
             RefreshLogData(ComboBoxLogFile.Text);
+        }
+
+        private string LogFilePath(string logFileName)
+        {
+            switch (logFileName.ToLower())
+            {
+                case "mbamservice.log": return MbamLog;
+                case "mbae-default.log": return MbaeLog;
+                default: return AgentLog;
+            }
+        }
+
+        /// <summary>
+        /// Shows the chosen log with LogWindow's filter, errors-only and JSON rules, caret on its
+        /// last line, and remembers how far the file was read for the tail.
+        /// </summary>
+        private void RefreshLogData(string logFileName)
+        {
+            string file = LogFilePath(logFileName);
+            try
+            {
+                if (!File.Exists(file))
+                {
+                    syntaxEditLog.Text = "Cannot find log file " + file;
+                    return;
+                }
+                using (var stream = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                {
+                    lastMaxOffset = stream.Length;
+                    syntaxEditLog.Text = LogWindow.FilterLog(stream, CheckBoxError.Checked, ComboBoxFilters.Text, CheckBoxFormatJson.Checked);
+                }
+                syntaxEditLog.MoveFileEnd();
+                syntaxEditLog.MoveLineUp();
+                syntaxEditLog.MoveLineBegin();
+                syntaxEditLog.Update();
+            }
+            catch (Exception ex)
+            {
+                log.Error("Error reading log file " + file, ex);
+                syntaxEditLog.Text = "Error reading log file: " + ex.Message;
+            }
+        }
+
+        /// <summary>
+        /// Appends what the shown log gained since it was last read; a log that shrank was
+        /// rotated and is read again.
+        /// </summary>
+        private void GetLogTail(string fname)
+        {
+            if (fname != LogFilePath(ComboBoxLogFile.Text) || !File.Exists(fname)) return;
+            try
+            {
+                using (var stream = new FileStream(fname, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                {
+                    if (stream.Length < lastMaxOffset)
+                    {
+                        RefreshLogData(ComboBoxLogFile.Text);
+                        return;
+                    }
+                    if (stream.Length == lastMaxOffset) return;
+                    stream.Seek(lastMaxOffset, SeekOrigin.Begin);
+                    lastMaxOffset = stream.Length;
+                    syntaxEditLog.Text += LogWindow.FilterLog(stream, CheckBoxError.Checked, ComboBoxFilters.Text, CheckBoxFormatJson.Checked);
+                }
+                syntaxEditLog.MoveFileEnd();
+                syntaxEditLog.MoveLineUp();
+                syntaxEditLog.MoveLineBegin();
+                syntaxEditLog.Update();
+            }
+            catch (Exception ex)
+            {
+                log.Error("Error reading the tail of " + fname, ex);
+            }
+        }
+
+        private void ComboBoxLogFile_SelectedValueChanged(object sender, EventArgs e)
+        {
+            RefreshLogData(ComboBoxLogFile.Text);
+        }
+
+        private void ComboBoxFilters_SelectedValueChanged(object sender, EventArgs e)
+        {
+            RefreshLogData(ComboBoxLogFile.Text);
+        }
+
+        private void CheckBoxFormatJson_CheckedChanged(object sender, Bunifu.UI.WinForms.BunifuCheckBox.CheckedChangedEventArgs e)
+        {
+            RefreshLogData(ComboBoxLogFile.Text);
+        }
+
+        /// <summary>
+        /// As in LogWindow: errors only shows every component, and unchecking brings back the
+        /// filter that was chosen before.
+        /// </summary>
+        private void CheckBoxError_CheckedChanged(object sender, Bunifu.UI.WinForms.BunifuCheckBox.CheckedChangedEventArgs e)
+        {
+            ComboBoxFilters.SelectedValueChanged -= ComboBoxFilters_SelectedValueChanged;
+            if (CheckBoxError.Checked)
+            {
+                previousFilter = ComboBoxFilters.Text;
+                ComboBoxFilters.Text = "All";
+            }
+            else
+            {
+                ComboBoxFilters.Text = previousFilter;
+            }
+            ComboBoxFilters.SelectedValueChanged += ComboBoxFilters_SelectedValueChanged;
+            RefreshLogData(ComboBoxLogFile.Text);
+        }
+
+        private void CheckBoxWordWrap_CheckedChanged(object sender, Bunifu.UI.WinForms.BunifuCheckBox.CheckedChangedEventArgs e)
+        {
+            Point position = syntaxEditLog.Position;
+            syntaxEditLog.WordWrap = CheckBoxWordWrap.Checked;
+            syntaxEditLog.MakeVisible(position, true);
+            syntaxEditLog.Focus();
+        }
+
+        private void CheckBoxFollowTail_CheckedChanged(object sender, Bunifu.UI.WinForms.BunifuCheckBox.CheckedChangedEventArgs e)
+        {
+            RunLogThread = CheckBoxFollowTail.Checked;
+            if (RunLogThread)
+            {
+                LogDelegate = new WorkerThreadLogDelegate(WorkerThreadLog);
+                LogDelegate.BeginInvoke(LogFilePath(ComboBoxLogFile.Text), null, null);
+            }
         }
 
         private async void WorkerThreadLog(string fname)

@@ -412,6 +412,232 @@ namespace ZalleVio
             }
         }
 
+        // Display diagnostics screen
+        private void FlatButtonDiagnostics_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                this.ThinButtonSearch.Visible = false;
+                this.ThinButtonSaveAs.Visible = false;
+                this.ThinButtonEmail.Visible = false;
+                MoveIndicator((Control)sender);
+                this.tabPagesMain.SetPage(this.tabPageDiagnostics);
+
+                RunLogThread = false;
+                RunStatusThread = false;
+
+                // Check if in debug mode
+                CheckIfDebugging();
+
+                //Analytics
+                _ = Globals.Analytics.TrackEvent("Diagnostics", "Enter", Globals.LoginUser).Result;
+            }
+            catch (Exception ex)
+            {
+                log.Error("Error initializing Diagnostics tab", ex);
+            }
+        }
+
+        /// <summary>
+        /// Debug logging is on when the agent's log4net.config sets the root level to DEBUG; it has
+        /// been on since that file was last written.
+        /// </summary>
+        private void CheckIfDebugging()
+        {
+            bool debugging = false;
+            try
+            {
+                if (File.Exists(Log4Net))
+                {
+                    var config = System.Xml.Linq.XDocument.Load(Log4Net);
+                    var level = config.Descendants("root").FirstOrDefault()?.Element("level")?.Attribute("value");
+                    debugging = level != null && level.Value.Equals("DEBUG", StringComparison.OrdinalIgnoreCase);
+                }
+            }
+            catch (Exception ex)
+            {
+                log.Error("Error reading " + Log4Net, ex);
+            }
+
+            CheckBoxDebug.CheckedChanged -= CheckBoxDebug_CheckedChanged;
+            CheckBoxDebug2.CheckedChanged -= CheckBoxDebug2_CheckedChanged;
+            CheckBoxDebug.Checked = debugging;
+            CheckBoxDebug2.Checked = debugging;
+            CheckBoxDebug.CheckedChanged += CheckBoxDebug_CheckedChanged;
+            CheckBoxDebug2.CheckedChanged += CheckBoxDebug2_CheckedChanged;
+
+            TextBoxDebuggingSince.Visible = debugging;
+            if (debugging)
+            {
+                Globals.DebuggingStart = File.GetLastWriteTime(Log4Net);
+                TimerDebugging_Tick(timerDebugging, EventArgs.Empty);
+                timerDebugging.Start();
+            }
+            else
+            {
+                timerDebugging.Stop();
+            }
+        }
+
+        private void CheckBoxDebug_CheckedChanged(object sender, Bunifu.UI.WinForms.BunifuCheckBox.CheckedChangedEventArgs e)
+        {
+            SetDebugging(CheckBoxDebug.Checked);
+        }
+
+        private void CheckBoxDebug2_CheckedChanged(object sender, Bunifu.UI.WinForms.BunifuCheckBox.CheckedChangedEventArgs e)
+        {
+            SetDebugging(CheckBoxDebug2.Checked);
+        }
+
+        private void SetDebugging(bool debug)
+        {
+            try
+            {
+                common.RunCommand(EACmd, debug ? "--loglevel=debug" : "--loglevel=info");
+            }
+            catch (Exception ex)
+            {
+                log.Error("Error changing the agent's log level", ex);
+                Message.MessageBox(ex.Message, "Error", Globals.MessageType.Error);
+            }
+            CheckIfDebugging();
+        }
+
+        private void ThinButtonFrst_Click(object sender, EventArgs e)
+        {
+            ProcessFrst(false);
+        }
+
+        private void ThinButtonFrstEmail_Click(object sender, EventArgs e)
+        {
+            ProcessFrst(true);
+        }
+
+        // Download FRST for the system's bitness, unless it is already there
+        private void DownloadFrst()
+        {
+            string filename = Environment.Is64BitOperatingSystem ? "FRST64.exe" : "FRST32.exe";
+            FrstExe = SparkWorkingDir + filename;
+            if (File.Exists(FrstExe))
+            {
+                log.Info(filename + " file exists, skipping download");
+                return;
+            }
+
+            log.Info("Starting to download " + filename + " from " + Globals.FrstUrl);
+            using (WebClient wc = new WebClient())
+            {
+                wc.DownloadFile(Globals.FrstUrl + filename, FrstExe);
+            }
+        }
+
+        // Title of the running FRST's main window
+        private string FindFrstWindow()
+        {
+            foreach (Process proc in Process.GetProcesses())
+            {
+                if (proc.ProcessName.ToLower().Equals("frst64") || proc.ProcessName.ToLower().Equals("frst32"))
+                {
+                    return proc.MainWindowTitle;
+                }
+            }
+            return "";
+        }
+
+        private void ThinButtonCollect_Click(object sender, EventArgs e)
+        {
+            string zip = CollectDiagnostics();
+            if (zip != null)
+            {
+                System.Diagnostics.Process.Start(new ProcessStartInfo { Arguments = SparkWorkingDir, FileName = "explorer.exe" });
+            }
+        }
+
+        /// <summary>
+        /// Collects the agent's diagnostics, then mails and/or attaches to a ticket a copy of the
+        /// zip without its executable and binary entries.
+        /// </summary>
+        private void ThinButtonCollectAndEmail_Click(object sender, EventArgs e)
+        {
+            FormMessages loadingMsg = new FormMessages();
+            try
+            {
+                string zip = CollectDiagnostics();
+                if (zip == null) return;
+
+                string copyName = Path.GetFileNameWithoutExtension(zip) + "_text.zip";
+                string copy = SparkWorkingDir + copyName;
+                using (ZipArchive source = ZipFile.OpenRead(zip))
+                using (ZipArchive target = ZipFile.Open(copy, ZipArchiveMode.Create))
+                {
+                    foreach (ZipArchiveEntry entry in source.Entries)
+                    {
+                        var bytes = new MemoryStream();
+                        using (Stream stream = entry.Open()) stream.CopyTo(bytes);
+                        if (entry.FullName.EndsWith("/") || bytes.ToArray().Contains((byte)0)) continue;
+                        using (Stream stream = target.CreateEntry(entry.FullName).Open()) bytes.WriteTo(stream);
+                    }
+                }
+
+                EmailWindow wndMain = new EmailWindow();
+                wndMain.ShowDialog();
+                EmailTo = wndMain.emailTo;
+                EmailCc = wndMain.emailCc;
+
+                if (wndMain.EmailSelected)
+                {
+                    loadingMsg.Message("Please wait..", "Sending the attachment via email.", false);
+                    SendEmail(wndMain.emailTo, wndMain.emailCc, "", "Endpoint Agent diagnostics from " + Globals.MachineName, new List<string> { copy }, "Diag");
+                }
+                if (wndMain.TicketSelected)
+                {
+                    loadingMsg.Message("Please wait..", "Attaching to ticket " + wndMain.ticketId + " in the Draberia support system.", false);
+                    if (AttachTicket(wndMain.ticketId, copyName, copy, "Diag"))
+                    {
+                        Message.MessageBox("File successfully attached to the Draberia support ticket.", "Success", Globals.MessageType.Success);
+                    }
+                }
+                loadingMsg.Hide();
+            }
+            catch (Exception ex)
+            {
+                loadingMsg.Hide();
+                log.Error("Error sending the diagnostics", ex);
+                Message.MessageBox(ex.Message, "Error sending the diagnostics", Globals.MessageType.Error);
+            }
+        }
+
+        /// <summary>
+        /// Runs the agent's diagnostics (EACmd -d) in the working folder; returns the zip it wrote,
+        /// or null after telling the user why there is none.
+        /// </summary>
+        private string CollectDiagnostics()
+        {
+            try
+            {
+                DateTime started = DateTime.Now.AddSeconds(-1);
+                ProcessStartInfo info = new ProcessStartInfo(EACmd, "-d")
+                {
+                    WorkingDirectory = SparkWorkingDir,
+                    UseShellExecute = false,
+                    CreateNoWindow = true
+                };
+                using (Process process = Process.Start(info))
+                {
+                    process.WaitForExit();
+                }
+                FileInfo zip = new DirectoryInfo(SparkWorkingDir).GetFiles("*.zip").Where(f => f.LastWriteTime >= started).OrderByDescending(f => f.LastWriteTime).FirstOrDefault();
+                if (zip != null) return zip.FullName;
+                Message.MessageBox("The agent wrote no diagnostics.", "Error", Globals.MessageType.Error);
+            }
+            catch (Exception ex)
+            {
+                log.Error("Error collecting diagnostics", ex);
+                Message.MessageBox(ex.Message, "Error collecting diagnostics", Globals.MessageType.Error);
+            }
+            return null;
+        }
+
         // Display install / Uninstall screen
         private void FlatButtonInstall_Click(object sender, EventArgs e)
         {
@@ -611,7 +837,7 @@ namespace ZalleVio
             try
             {
                 string filename = String.Empty;
-                string URL = "https://downloads.example/file/mbstcmd?src=spark";
+                string URL = Globals.MbstcmdUrl;
 
                 // Set EXE name
                 filename = "mbstcmd.exe";

@@ -266,7 +266,7 @@ namespace ZalleVio
 
                 using (WebClient client = new WebClient())
                 {
-                    client.DownloadFile("https://updates.example/public/spark/ZalleVioWebInstaller.exe", dlFilePath);
+                    client.DownloadFile(Globals.WebInstallerUrl, dlFilePath);
                 }
 
                 ProcessStartInfo startInfo = new ProcessStartInfo()
@@ -306,6 +306,19 @@ namespace ZalleVio
         #endregion
 
         #region Diagnostic Commands and button
+        private void FlatButtonCommand_Click(object sender, EventArgs e)
+        {
+            ThinButtonSearch.Visible = false;
+            ThinButtonSaveAs.Visible = false;
+            ThinButtonEmail.Visible = false;
+            MoveIndicator(sender as Control);
+            tabPagesMain.SetPage(tabPageCommand);
+            RunLogThread = false;
+            RunStatusThread = false;
+            CheckIfDebugging();
+            _ = Globals.Analytics.TrackEvent("Command", "Enter", Globals.LoginUser).Result;
+        }
+
         private void DropdownCommand_SelectedIndexChanged(object sender, EventArgs e)
         {
             syntaxEditCommandLog.Text = "";
@@ -325,6 +338,16 @@ namespace ZalleVio
         private void ProcessCommandThread(object arg)
         {
             string wcommand = (string)arg;
+            try
+            {
+                RunShellCommand(EACmd, wcommand);
+            }
+            catch (Exception ex)
+            {
+                log.Error("Error running command " + wcommand, ex);
+                CommandLog(ex.Message);
+            }
+            Invoke(new MethodInvoker(EnableRunButton));
         }
 
         private void EnableRunButton()
@@ -392,6 +415,7 @@ namespace ZalleVio
                 FlatButtonDiagnostics.Visible = false;
                 FlatButtonInstall.Visible = false;
                 FlatButtonVersions.Visible = false;
+                FlatButtonCommand.Visible = false;
                 PictureBoxEndpointManagementService.Visible = true;
                 PictureBoxProtectionEngineService.Visible = true;
                 PictureBoxEndpointManagementService.Update();
@@ -436,6 +460,11 @@ namespace ZalleVio
                         FlatButtonProtectionStatus.Active = true;
                         ActivateProtectionStatus(FlatButtonProtectionStatus);
                         break;
+                    case "Command":
+                        FlatButtonCommand.Active = false;
+                        FlatButtonProtectionStatus.Active = true;
+                        ActivateProtectionStatus(FlatButtonProtectionStatus);
+                        break;
                 }
             }
             else
@@ -446,6 +475,7 @@ namespace ZalleVio
                 FlatButtonDiagnostics.Visible = true;
                 FlatButtonInstall.Visible = true;
                 FlatButtonVersions.Visible = true;
+                FlatButtonCommand.Visible = true;
                 PictureBoxEndpointManagementService.Visible = false;
                 PictureBoxProtectionEngineService.Visible = false;
                 PictureBoxEndpointManagementService.Update();

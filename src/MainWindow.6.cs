@@ -17,7 +17,6 @@ using Newtonsoft.Json.Serialization;
 using System.ServiceProcess;
 using System.Configuration.Install;
 using System.Windows;
-using QWhale.Common;
 using System.Text.RegularExpressions;
 using System.Collections.Concurrent;
 using QWhale.Syntax;
@@ -200,7 +199,7 @@ namespace ZalleVio
 
                     msg.IsBodyHtml = true;
                     msg.Body = template.ToString();
-                    msg.From = new MailAddress("spark@mail.vendor.example", "ZalleVio");
+                    msg.From = new MailAddress(Globals.SmtpUser, "ZalleVio");
 
                     string[] toArray;
                     string toDelimiter = toList.Contains(";") ? ";" : ",";                    
@@ -259,11 +258,11 @@ namespace ZalleVio
 
                     SmtpClient client = new SmtpClient
                     {
-                        Host = "smtp.mailgun.org",
-                        Port = Convert.ToInt32("587"),
+                        Host = Globals.SmtpHost,
+                        Port = Convert.ToInt32(Globals.SmtpPort),
                         UseDefaultCredentials = false,
-                        Credentials = new NetworkCredential("spark@mail.vendor.example", "SMTP_PASSWORD_PLACEHOLDER"),
-                        EnableSsl = true
+                        Credentials = new NetworkCredential(Globals.SmtpUser, Globals.SmtpPassword),
+                        EnableSsl = Globals.SmtpSsl
                     };
 
                     client.Send(msg);
@@ -764,7 +763,7 @@ namespace ZalleVio
                 TextBoxLatestSparkVersion.Text = "Unknown";
 
                 System.Net.WebClient client = new System.Net.WebClient();
-                System.IO.Stream stream = client.OpenRead("https://updates.vendor.example/public/spark/spark.ver");
+                System.IO.Stream stream = client.OpenRead(Globals.VersionUrl);
                 System.IO.StreamReader reader = new System.IO.StreamReader(stream);
                 String latestSparkVersion = reader.ReadToEnd();
                 Version latestVersion = Version.Parse(latestSparkVersion);

@@ -74,11 +74,16 @@ namespace ZalleVio
         /// Control.Invoke or BeginInvoke. WinForms controls must only be touched on the thread that
         /// created them.
         /// </summary>
-        private delegate void WorkerThreadLogDelegate(List<BunifuThinButton2> listButtons);
-        private delegate void WorkerThreadStatusDelegate(string clientStatus);
-        private delegate void WaitScanCompleteDelegate(int totalFilesAffected, int totalFoldersAffected);
-        private delegate void WaitFrstCompleteDelegate(List<BunifuThinButton2> listButtons);
-        private delegate void WorkerThreadCheckVersionDelegate(string latestMSSVersionNumber);
+        private delegate void WorkerThreadLogDelegate(string fname);
+        private delegate void WorkerThreadStatusDelegate();
+        private delegate void WaitScanCompleteDelegate();
+        private delegate void WorkerThreadCheckVersionDelegate();
+        private delegate void CheckProtectionStatusDelegate();
+        private delegate void GetLogTailDelegate(string fname);
+        private delegate void CheckNewSparkVersionDelegate();
+        private delegate void CommandDelegate(string msg);
+
+        private static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(MainWindow));
         /// <summary>
         /// Null until assigned. Invoking one while it is still null throws, so each must be set
         /// before its worker starts.
@@ -116,6 +121,7 @@ namespace ZalleVio
         private System.Windows.Forms.Label labelVersion;
         private Bunifu.Framework.UI.BunifuFlatButton FlatButtonInstall;
         private Bunifu.Framework.UI.BunifuFlatButton FlatButtonVersions;
+        private Bunifu.Framework.UI.BunifuFlatButton FlatButtonCommand;
         private QWhale.Syntax.Parser parserMBAELog;
         private QWhale.Syntax.Parser parserMBAMLog;
         private Bunifu.UI.WinForms.BunifuPages tabPagesMain;
