@@ -101,7 +101,7 @@ namespace ZalleVio
             DataGridViewDetections.AutoGenerateColumns = false;
             DataGridViewScans.AutoGenerateColumns = false;
             string programFiles = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ProgramFiles);
-            EACmd = programFiles + "\\Draberia Endpoint Agent\\UserAgent\\EACmd.exe";
+            EACmd = System.IO.Path.GetFullPath(programFiles + "\\Draberia Endpoint Agent\\UserAgent\\EACmd.exe");
             EATray = programFiles + "\\Draberia Endpoint Agent\\UserAgent\\Endpoint Agent Tray.exe";
             Log4Net = programFiles + "\\Draberia Endpoint Agent\\log4net.config";
             CloudServicesIcmp.Add("cloud.vendor.example", "Cloud console");
@@ -233,7 +233,7 @@ namespace ZalleVio
             codeBase = codeBase.Substring(0, codeBase.LastIndexOf('/'));
             emailFile = codeBase + "/email.html";
             ProgressBarTestConnections.ProgressColor = Globals.Green;
-            SparkWorkingDir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\ZalleVio\\";
+            SparkWorkingDir = System.IO.Path.GetFullPath(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\ZalleVio\\");
             System.IO.Directory.CreateDirectory(SparkWorkingDir);
             DataGridViewScans.Columns["ThreatsFound"].HeaderCell.Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
             DataGridViewScans.Columns["Duration"].HeaderCell.Style.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
