@@ -2528,7 +2528,7 @@ namespace ZalleVio
             // 
             // dataGridViewCellStyle1
             // 
-            dataGridViewCellStyle1.NullValue = null;
+            dataGridViewCellStyle1.NullValue = ZalleVio.Properties.Resources.spinner_empty;
             // 
             // Spinner
             // 
