@@ -4,7 +4,7 @@
 # the agent's stand-in when called with --agent, and runs the program (under Xvfb when no DISPLAY is set).
 set -e
 cd "$(dirname "$0")/.."
-dotnet build ZalleVio.sln -nologo -v q
+dotnet build stubs/Agent/Agent.csproj -nologo -v q && dotnet build stubs/Server/Server.csproj -nologo -v q
 export MONO_IOMAP=all
 agent=stubs/Agent/bin/Debug/net48/AgentStandIn.exe
 run=$(mktemp -d)

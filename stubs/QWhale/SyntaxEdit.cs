@@ -48,6 +48,7 @@ namespace QWhale.Editor
         {
             Controls.Add(box);
             BackColor = SystemColors.Window;
+            ForeColor = SystemColors.WindowText;
         }
 
         public SyntaxEdit(IContainer container) : this()
@@ -63,7 +64,12 @@ namespace QWhale.Editor
         public override string Text
         {
             get { return box.Text; }
-            set { box.Text = Regex.Replace(value ?? "", "(?<!\r)\n", "\r\n"); }
+            set
+            {
+                box.Text = Regex.Replace(value ?? "", "(?<!\r)\n", "\r\n");
+                // A set caret keeps the box from selecting everything when it gets the focus.
+                box.Select(0, 0);
+            }
         }
 
         public bool ReadOnly
