@@ -766,6 +766,7 @@ namespace ZalleVio
                 System.IO.Stream stream = client.OpenRead(Globals.VersionUrl);
                 System.IO.StreamReader reader = new System.IO.StreamReader(stream);
                 String latestSparkVersion = reader.ReadToEnd();
+                reader.Close();
                 Version latestVersion = Version.Parse(latestSparkVersion);
                 Globals.LatestVersion = latestVersion;
                 TextBoxLatestSparkVersion.Text = latestVersion.ToString();
