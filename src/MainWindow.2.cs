@@ -880,10 +880,10 @@ namespace ZalleVio
 
                 for (int i = Math.Max(0, count - 50); i < count; i++)
                 {
-                    // Parses only the first 19 characters ("yyyy-MM-dd HH:mm:ss") and ignores
-                    // milliseconds. Lines without a leading timestamp, such as continuation lines,
-                    // are skipped rather than throwing.
-                    if (lines[i].Length > 20 && DateTime.TryParse(lines[i].Substring(0, 19), out DateTime linetime))
+                    // Parses the first 23 characters with milliseconds, as CheckIfScanStarted does,
+                    // so a scan that ends within the second it started is seen. Lines without a
+                    // leading timestamp, such as continuation lines, are skipped rather than throwing.
+                    if (lines[i].Length > 23 && DateTime.TryParseExact(lines[i].Substring(0, 23), "yyyy-MM-dd HH:mm:ss,fff", null, System.Globalization.DateTimeStyles.None, out DateTime linetime))
                     {
                         // Completion markers written before ScanStarted belong to an earlier scan
                         // and must not end this one.

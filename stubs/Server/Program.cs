@@ -26,7 +26,7 @@ namespace ServerStandIn
         static int mailCount;
 
         // Usage: ServerStandIn.exe [--http 18080] [--smtp 2525] [--data DIR] [--downloads DIR]
-        //        [--installer FILE] [--file NAME=FILE]... [--latest VERSION]
+        //        [--installer FILE] [--file NAME=FILE]... [--latest VERSION] [--parent PID]
         public static void Main(string[] args)
         {
             for (int i = 0; i + 1 < args.Length; i += 2)
@@ -41,6 +41,7 @@ namespace ServerStandIn
                     case "--installer": installer = v; files[Path.GetFileName(v)] = v; break;
                     case "--file": files[v.Substring(0, v.IndexOf('='))] = v.Substring(v.IndexOf('=') + 1); break;
                     case "--latest": latest = v; break;
+                    case "--parent": WatchParent(int.Parse(v)); break;
                     default: throw new ArgumentException("Unknown option " + args[i]);
                 }
             }
@@ -60,6 +61,17 @@ namespace ServerStandIn
                 var ctx = http.GetContext();
                 ThreadPool.QueueUserWorkItem(_ => Serve(ctx));
             }
+        }
+
+        // Ends with the process that started it (a test run), so no stale server keeps the ports.
+        static void WatchParent(int pid)
+        {
+            new Thread(() =>
+            {
+                // Polled: Mono cannot wait for a process that is not its child.
+                try { while (true) { System.Diagnostics.Process.GetProcessById(pid).Dispose(); Thread.Sleep(1000); } }
+                catch (ArgumentException) { Environment.Exit(0); }
+            }) { IsBackground = true }.Start();
         }
 
         static void Log(string line)

@@ -157,11 +157,14 @@ namespace ZalleVio.Tests
             foreach (var name in new[] { "mbstcmd.exe", "FRST64.exe", "FRST32.exe", "ZalleVioWebInstaller.exe", "DraberiaEndpointAgent.msi" })
                 Copy(name, ServerRun);
             var program = Path.Combine(Root, "stubs", "Server", "bin", "Debug", "net48", "ServerStandIn.exe");
-            server = Process.Start(new ProcessStartInfo("mono", $"\"{program}\" --data \"{ServerRun}/data\" --downloads \"{ServerRun}\" --installer \"{ServerRun}/DraberiaEndpointAgent.msi\"")
+            server = Process.Start(new ProcessStartInfo("mono", $"\"{program}\" --data \"{ServerRun}/data\" --downloads \"{ServerRun}\" --installer \"{ServerRun}/DraberiaEndpointAgent.msi\" --parent {Process.GetCurrentProcess().Id}")
             { UseShellExecute = false, RedirectStandardOutput = true });
             server.OutputDataReceived += (s, e) => { };
             server.BeginOutputReadLine();
-            AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { server.Kill(); } catch (InvalidOperationException) { } };
+            // xunit runs the tests in their own AppDomain, whose end raises DomainUnload, not ProcessExit.
+            EventHandler stop = (s, e) => { try { server.Kill(); } catch (InvalidOperationException) { } };
+            AppDomain.CurrentDomain.ProcessExit += stop;
+            AppDomain.CurrentDomain.DomainUnload += stop;
             var until = DateTime.Now.AddSeconds(30);
             while (DateTime.Now < until)
             {
