@@ -1,7 +1,16 @@
 #!/usr/bin/env bash
-# Builds the solution and runs the tests under Mono on a virtual X display.
-set -e
+# Builds the solution and runs the tests under Mono on a virtual X display; the last line says
+# "N passed, N failed". The result is read from each test's line, because Mono's libgdiplus may
+# crash while the runner unloads the tests after they all finished.
+set -o pipefail
 cd "$(dirname "$0")/.."
-dotnet build ZalleVio.sln -nologo -v q
+dotnet build ZalleVio.sln -nologo -v q || exit 1
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
-MONO_IOMAP=all xvfb-run -a mono "$runner" tests/ZalleVio.Tests/bin/Debug/net48/ZalleVio.Tests.dll -parallel none "$@"
+out=$(mktemp)
+MONO_IOMAP=all timeout -k 10 900 xvfb-run -a mono "$runner" tests/ZalleVio.Tests/bin/Debug/net48/ZalleVio.Tests.dll -parallel none -verbose "$@" 2>&1 | tee "$out"
+failed=$(grep -c ' \[FAIL\]$' "$out")
+passed=$(( $(grep -c ' \[FINISHED\] Time:' "$out") - failed ))
+grep -q 'Finished: *ZalleVio.Tests' "$out" || failed=$((failed + 1))
+rm -f "$out"
+echo "$passed passed, $failed failed"
+[ "$failed" -eq 0 ] && [ "$passed" -gt 0 ]

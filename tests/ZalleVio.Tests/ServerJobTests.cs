@@ -103,6 +103,7 @@ namespace ZalleVio.Tests
         /// </summary>
         public static void Start()
         {
+            if (!log4net.LogManager.GetRepository().Configured) log4net.Config.BasicConfigurator.Configure();
             StandIns.StartServer();
             GC.Collect();
             GC.WaitForPendingFinalizers();
