@@ -103,10 +103,19 @@ namespace ZalleVio.Tests
         /// </summary>
         public static void Start()
         {
-            if (!log4net.LogManager.GetRepository().Configured) log4net.Config.BasicConfigurator.Configure();
             StandIns.StartServer();
             GC.Collect();
             GC.WaitForPendingFinalizers();
+        }
+
+        /// <summary>
+        /// Clicks once the message answered last has left its modal loop: a click posted earlier runs
+        /// inside that loop, and the window's one MessageWindow could not be shown again.
+        /// </summary>
+        public static void Click(object window, string button)
+        {
+            Ui.WaitUntil(() => !Application.OpenForms.OfType<MessageWindow>().Any(f => f.Modal), 10, "the message to close");
+            Ui.PostClick(window, button);
         }
 
         public static bool AgentShown(MainWindow window) => Ui.Get(() => Ui.Field<Bunifu.ToggleSwitch.BunifuToggleSwitch>(window, "SwitchEndpointManagementService").Value);
@@ -131,7 +140,7 @@ namespace ZalleVio.Tests
                 Assert.StartsWith("Error logging in: ", Ui.Answer());
                 Assert.False(File.Exists(msi));
 
-                Ui.PostClick(window, "ThinButtonInstall");
+                Sent.Click(window, "ThinButtonInstall");
                 Sent.SignIn("secure@example.com", "Secret#456");
                 var prompt = Ui.Open<FormPrompt>();
                 Ui.Do(() => Ui.Field<TextBox>(prompt, "textBoxCode").Text = "246810");
@@ -141,7 +150,7 @@ namespace ZalleVio.Tests
                 Ui.WaitUntil(() => Sent.AgentShown(window), 30, "the agent on the status page");
 
                 Ui.Click(window, "FlatButtonInstall");
-                Ui.PostClick(window, "ThinButtonInstall");
+                Sent.Click(window, "ThinButtonInstall");
                 Assert.Equal("Draberia Endpoint Agent is already installed", Ui.Answer());
             }
             finally
@@ -164,7 +173,7 @@ namespace ZalleVio.Tests
                     var mails = Sent.Mails();
                     int comments = Sent.Comments(ticket);
                     Ui.Click(window, page);
-                    Ui.PostClick(window, "ThinButtonEmail");
+                    Sent.Click(window, "ThinButtonEmail");
                     Sent.Fill("tech@example.com", "lead@example.com", true, ticket.ToString());
                     Assert.StartsWith("Is the ticket requested by " + (ticket == 1001 ? "Jane Doe" : "John Roe"), Ui.Answer("Yes"));
                     Assert.Equal("File successfully attached to the Draberia support ticket.", Ui.Answer());
@@ -220,7 +229,7 @@ namespace ZalleVio.Tests
 
                 mails = Sent.Mails();
                 comments = Sent.Comments(1001);
-                Ui.PostClick(window, "ThinButtonFrstEmail");
+                Sent.Click(window, "ThinButtonFrstEmail");
                 Sent.Fill("tech@example.com", "", true, "1001");
                 Ui.Answer("Yes");
                 var text = Ui.Answer(seconds: 60);
@@ -336,7 +345,7 @@ namespace ZalleVio.Tests
                 Assert.Equal(20, Ui.Get(() => bar.Value));
                 Assert.Equal("20%", Ui.Text(window, "labelPercent"));
 
-                Ui.PostClick(window, "ThinButtonTestConnections");
+                Sent.Click(window, "ThinButtonTestConnections");
                 Ui.Answer("Yes");
                 Ui.WaitUntil(() => bar.Value == 100, 120, "all rows tested");
                 Assert.Equal("Successful", Status(1));

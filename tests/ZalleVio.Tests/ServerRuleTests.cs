@@ -71,7 +71,7 @@ namespace ZalleVio.Tests
                 if (staysOpen)
                 {
                     Assert.True(Ui.Get(() => dialog.Visible));
-                    Ui.PostClick(dialog, "ThinButtonCancel");
+                    Sent.Click(dialog, "ThinButtonCancel");
                 }
                 Ui.WaitUntil(() => !dialog.Visible, 10, "the dialog to close");
                 Assert.True(NoMessage());
