@@ -77,15 +77,14 @@ namespace ZalleVio
                 Message.MessageBox("Email to is empty", "Warning", Globals.MessageType.Warning);
                 return;
             }
-            // The email choice and addresses are stored before the ticket is checked, so a later
-            // return for a missing ticket number leaves them saved and EmailSelected already true.
+            // The email addresses are stored before the ticket is checked, so a later return for
+            // a missing ticket number leaves them saved; EmailSelected is set only when OK closes.
             if (bunifuCheckBoxEmail.Checked) 
             {
                 emailTo = TextBoxEmailTo.Text;
                 emailCc = TextBoxEmailCc.Text;
                 setting.SetSettings("EmailTo", emailTo);
                 setting.SetSettings("EmailCc", emailCc);
-                EmailSelected = true;
             }
 
             if (bunifuCheckBoxTicket.Checked && bunifuTextBoxTicket.Text == "")
@@ -116,14 +115,15 @@ namespace ZalleVio
             setting.SetSettings("AttachTicket", bunifuCheckBoxTicket.Checked.ToString());
             setting.SetSettings("TicketNumber", bunifuTextBoxTicket.Text);
 
+            EmailSelected = bunifuCheckBoxEmail.Checked;
             Close();
 
         }
 
         private bool CheckTicket(string id)
         {
-            // The ticket number is appended to the URL path as typed.
-            var client = new RestClient(Globals.ZendeskUrl + "/api/v2/tickets/" + id + ".json")
+            // The ticket number is escaped, so it stays one segment of the URL path.
+            var client = new RestClient(Globals.ZendeskUrl + "/api/v2/tickets/" + Uri.EscapeDataString(id) + ".json")
             {
                 Timeout = -1
             };
@@ -158,6 +158,7 @@ namespace ZalleVio
             // when the answer is No.
             Globals.RequesterId = requesterId;
             requesterName = GetRequester(requesterId);
+            if (requesterName == null) return false;
             MessageWindow confirmWindow = new MessageWindow();
             confirmWindow.MessageBox("Is the ticket requested by " + requesterName + ",\r\nSubject - " + subject + "?", "Please confirm", Globals.MessageType.YesNo);
             // The ticket counts as valid only if the user answers Yes.
@@ -174,6 +175,11 @@ namespace ZalleVio
             request.AddHeader("Authorization", "Basic " + Globals.ZendeskToken);
             request.AddHeader("Content-Type", "application/json");
             var response = client.Execute(request);
+            if (!response.IsSuccessful)
+            {
+                Message.MessageBox("There is an error finding the requester of the ticket, the information will not be attached. \r\n" + response.Content, "Error", Globals.MessageType.Error);
+                return null;
+            }
             var settings = new JsonSerializerSettings
             {
                 NullValueHandling = NullValueHandling.Include,

@@ -155,9 +155,10 @@ namespace ZalleVio
 
         private void LogWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing only hides the window. The instance is kept so it can be reopened through
-            // OpenFile, and the file is reread when it is shown again.
-            e.Cancel = true;
+            // Closing by the user only hides the window. The instance is kept so it can be reopened
+            // through OpenFile, and the file is reread when it is shown again. Windows shutting
+            // down or the program exiting still closes it.
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
             this.Hide();
         }
 
@@ -244,7 +245,7 @@ namespace ZalleVio
                                 strContent.Append(FormatJson(strBuffer, formatJson));
                                 errorline = true;
                             }
-                            else if ((strBuffer.Length > 50) && ((strBuffer.Substring(43, 4) == "INFO") || (strBuffer.Substring(43, 5) == "DEBUG")))
+                            else if ((strBuffer.Length > 50) && ((strBuffer.Substring(43, 4) == "INFO") || (strBuffer.Substring(43, 5) == "DEBUG") || (strBuffer.Substring(43, 4) == "WARN") || (strBuffer.Substring(43, 5) == "FATAL")))
                             {
                                 errorline = false;
                             }
@@ -274,8 +275,9 @@ namespace ZalleVio
                                     // FirstOrDefault yields null when the tail has fewer
                                     // than two tokens, and ToLower then throws. The empty
                                     // catch skips such a line and leaves filterline false,
-                                    // so its continuation lines are dropped as well.
-                                    if (input.ToLower().Contains(filter))
+                                    // so its continuation lines are dropped as well. The
+                                    // whole name must match, not a part of a longer one.
+                                    if (input.ToLower() == filter)
                                     {
                                         strContent.Append(FormatJson(strBuffer, formatJson));
                                         filterline = true;

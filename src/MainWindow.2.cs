@@ -82,11 +82,14 @@ namespace ZalleVio
                 ThinButtonSaveAs.Visible = false;
                 ThinButtonEmail.Visible = false;
                 MoveIndicator((Control)sender);
-                // A new worker is started each time this tab is entered. If a previous worker is
-                // still looping, both will poll.
-                RunStatusThread = true; //Start new thread
-                StatusDelegate = new WorkerThreadStatusDelegate(WorkerThreadStatus);
-                StatusDelegate.BeginInvoke(null, null);
+                // A worker still looping, or still in its pause after the tab was left, goes on;
+                // a new one is started only when none is running.
+                RunStatusThread = true;
+                if (StatusDelegate == null)
+                {
+                    StatusDelegate = new WorkerThreadStatusDelegate(WorkerThreadStatus); //Start new thread
+                    StatusDelegate.BeginInvoke(null, null);
+                }
                 tabPagesMain.SetPage(tabPageProtectionStatus);
                 RunLogThread = false; //Stop thread for log monitor
 
@@ -352,6 +355,7 @@ namespace ZalleVio
 
                 await PutTaskDelay();
             }
+            StatusDelegate = null;
             log.Debug("Stop protection status worker thread");
         }
 
@@ -392,10 +396,10 @@ namespace ZalleVio
                         {
                             LabelStatusEA.Text = "Starting...";
                             LabelStatusEA.Update();
-                            // Blocks the UI thread until the agent reaches Running, with no
-                            // timeout.
+                            // Blocks the UI thread until the agent reaches Running, for at
+                            // most 30 seconds.
                             service.Start();
-                            service.WaitForStatus(ServiceControllerStatus.Running);
+                            service.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
                         }
                         else if (serviceName == "MBAMService")
                         {
@@ -407,7 +411,7 @@ namespace ZalleVio
                             common.RunCommand(EACmd, "-startmbamservice");
                         }
                     }
-                    catch (System.InvalidOperationException ex)
+                    catch (Exception ex) when (ex is InvalidOperationException || ex is System.ServiceProcess.TimeoutException)
                     {
 
                         log.Error(String.Format("Could not start the {0}.", displayName), ex);
@@ -425,7 +429,7 @@ namespace ZalleVio
                             LabelStatusEA.Text = "Stopping...";
                             LabelStatusEA.Update();
                             service.Stop();
-                            service.WaitForStatus(ServiceControllerStatus.Stopped);
+                            service.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
                         }
                         else if (serviceName == "MBAMService")
                         {
@@ -443,7 +447,7 @@ namespace ZalleVio
 
 
                     }
-					catch (System.InvalidOperationException ex)
+					catch (Exception ex) when (ex is InvalidOperationException || ex is System.ServiceProcess.TimeoutException)
 					{
 						
 						log.Error(String.Format("Could not stop the {0}.\r\n{1}", displayName, ex.Message), ex);
@@ -488,8 +492,8 @@ namespace ZalleVio
 
         private void PictureBoxConnectionState_MouseHover(object sender, EventArgs e)
         {
-            // A new ToolTip is created on every hover event.
-            ToolTip buttonToolTip = new ToolTip();
+            // The window's one ToolTip serves every hover event.
+            ToolTip buttonToolTip = toolTip1;
             buttonToolTip.SetToolTip(pictureBoxConnectionState, "Boomerang socket connection " + SocketConnection);
         }
 
@@ -698,7 +702,7 @@ namespace ZalleVio
             startInfo.UseShellExecute = true;
             startInfo.FileName = EACmd;
             startInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            startInfo.Arguments = "-c=" + temppath;
+            startInfo.Arguments = "-c=\"" + temppath + "\"";
 
 
             try
@@ -767,7 +771,7 @@ namespace ZalleVio
             startInfo.UseShellExecute = true;
             startInfo.FileName = EACmd;
             startInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            startInfo.Arguments = "-c=" + temppath;
+            startInfo.Arguments = "-c=\"" + temppath + "\"";
 
 
             try

@@ -371,12 +371,15 @@ namespace ZalleVio
                 string text;
                 if (File.Exists(file))
                 {
-                    var fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                    var br = new BinaryReader(fs);
-                    // BinaryReader.ReadString expects a length-prefixed string, so the file must
-                    // start with that prefix before the encrypted text.
-                    var eaSettings = br.ReadString();
-                    fs.Close();
+                    string eaSettings;
+                    using (var fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    {
+                        var br = new BinaryReader(fs);
+                        // BinaryReader.ReadString expects a length-prefixed string, so the file must
+                        // start with that prefix before the encrypted text.
+                        eaSettings = br.ReadString();
+                        fs.Close();
+                    }
 
                     var e = new AESEncryption();
                     var jsonData = e.Decrypt(eaSettings, common.GetEncryptionKey(key));
@@ -393,10 +396,10 @@ namespace ZalleVio
 
                 try
                 {
-                    // Machine details are taken from the first decrypted text only while AccountId
-                    // is still empty; later loads do not overwrite them. These fields are read
-                    // from whatever view is being loaded.
-                    if (Globals.AccountId == "")
+                    // Machine details are taken from the decrypted settings only while AccountId
+                    // is still empty; later loads do not overwrite them. Policies and exclusions
+                    // do not hold them.
+                    if (Globals.AccountId == "" && input == "Settings")
                     {
                         var data = text;
                         var jsonObj = JObject.Parse(data);
@@ -464,10 +467,12 @@ namespace ZalleVio
                 var eaSettings = string.Empty;
                 if (File.Exists(file))
                 {
-                    var fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                    var br = new BinaryReader(fs);
-                    eaSettings = br.ReadString();
-                    fs.Close();
+                    using (var fs = new FileStream(file, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    {
+                        var br = new BinaryReader(fs);
+                        eaSettings = br.ReadString();
+                        fs.Close();
+                    }
                 }
                 else
                 {
@@ -602,9 +607,10 @@ namespace ZalleVio
                     labelPercent.Text = "100%";
                 }
             }
-            catch
+            catch (Exception ex)
             {
-                // ignored
+                log.Error("Error testing connections", ex);
+                Message.MessageBox(ex.Message, "Error testing connections", Globals.MessageType.Error);
             }
         }
 

@@ -330,6 +330,11 @@ namespace ZalleVio
                         RunFrstThread = false;
                         log.Debug("Addition.txt completed");
                     }
+                    else
+                    {
+                        // Not done..will check again later
+                        return;
+                    }
 
                     // Move on
                     KillFrst();
@@ -691,11 +696,11 @@ namespace ZalleVio
                     // Authenticate with Cloud
                     if (!lw.cancelled)
                     {
-                        request_string = "Email=" + Uri.EscapeDataString(EmailAddress) + "&Password=" + Uri.EscapeDataString(Laluan);
+                        request_string = JsonConvert.SerializeObject(new { Email = EmailAddress, Password = Laluan });
 
-                        // First authenticate and get the token
-                        string URL = Globals.CloudServer + "/api/v1/auth/login?" + request_string;
-                        RestClientInterface request = new RestClientInterface(URL, HttpVerb.POST, "");
+                        // First authenticate and get the token; the credentials go in the body, not the URL
+                        string URL = Globals.CloudServer + "/api/v1/auth/login";
+                        RestClientInterface request = new RestClientInterface(URL, HttpVerb.POST, request_string);
                         string response_string = request.MakeRequest();
 
                         // Deserializg JSON
@@ -743,6 +748,7 @@ namespace ZalleVio
                             catch (Exception ex)
                             {
                                 Message.MessageBox(ex.Message, "2FA Login Error", Globals.MessageType.Error);
+                                return;
                             }
                         }
                         else
@@ -902,7 +908,7 @@ namespace ZalleVio
             catch (Exception ex)
             {
                 //File was not downloaded correctly and cannot be found
-                if (ex.Message.Contains("system cannot find the mbstcmd program"))
+                if (ex.Message.Contains("system cannot find the file"))
                 {
                     log.Error("MBstcmd.exe was not downloaded correctly and cannot be found", ex);
                     // Show message

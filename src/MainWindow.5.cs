@@ -40,10 +40,12 @@ namespace ZalleVio
             var fileName = GetFileNameFromUrl(fileUrl);
 
             MsiInstaller = SparkWorkingDir + "\\" + fileName;
-            WebClient wc = new WebClient();
-            log.Info("Installer MSI is being downloaded and saved to:");
-            log.Info(MsiInstaller);
-            wc.DownloadFile(fileUrl, MsiInstaller);
+            using (WebClient wc = new WebClient())
+            {
+                log.Info("Installer MSI is being downloaded and saved to:");
+                log.Info(MsiInstaller);
+                wc.DownloadFile(fileUrl, MsiInstaller);
+            }
         }
 
         private string GetFileNameFromUrl(string url)
@@ -74,7 +76,7 @@ namespace ZalleVio
             }
             catch (Exception e)
             {
-                if (e.Message.Contains("system cannot find the installer file"))
+                if (e.Message.Contains("system cannot find the file"))
                 {
                     log.Error("The MSI installer was not downloaded correctly and cannot be found", e);
                     Message.MessageBox("The MSI installer was not downloaded correctly and cannot be found.\r\n" + e.Message, "Error", Globals.MessageType.Error);
@@ -127,10 +129,12 @@ namespace ZalleVio
 
                 if (File.Exists(settingsFile))
                 {
-                    settingsStream = new FileStream(settingsFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                    BinaryReader binReaderA = new BinaryReader(settingsStream);
-                    cipher = binReaderA.ReadString();
-                    settingsStream.Close();
+                    using (settingsStream = new FileStream(settingsFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    {
+                        BinaryReader binReaderA = new BinaryReader(settingsStream);
+                        cipher = binReaderA.ReadString();
+                        settingsStream.Close();
+                    }
                 }
                 else
                 {
@@ -264,21 +268,21 @@ namespace ZalleVio
                 FormMessages fm = new FormMessages();
                 fm.Message("Download latest version of ZalleVio.", "Downloading...", false);
 
-                using (WebClient client = new WebClient())
-                {
-                    client.DownloadFile(Globals.WebInstallerUrl, dlFilePath);
-                }
-
-                ProcessStartInfo startInfo = new ProcessStartInfo()
-                {
-                    WorkingDirectory = Path.GetTempPath(),
-                    CreateNoWindow = true,
-                    UseShellExecute = true,
-                    FileName = dlFilePath,
-                    WindowStyle = ProcessWindowStyle.Normal
-                };
                 try
                 {
+                    using (WebClient client = new WebClient())
+                    {
+                        client.DownloadFile(Globals.WebInstallerUrl, dlFilePath);
+                    }
+
+                    ProcessStartInfo startInfo = new ProcessStartInfo()
+                    {
+                        WorkingDirectory = Path.GetTempPath(),
+                        CreateNoWindow = true,
+                        UseShellExecute = true,
+                        FileName = dlFilePath,
+                        WindowStyle = ProcessWindowStyle.Normal
+                    };
                     using (Process process = Process.Start(startInfo))
                     {
                     }
@@ -287,6 +291,7 @@ namespace ZalleVio
                 }
                 catch (Exception ex)
                 {
+                    fm.Hide();
                     log.Error("Error upgrading ZalleVio", ex);
                     Message.MessageBox(ex.Message, "Error", Globals.MessageType.Error);
                 }
@@ -367,9 +372,11 @@ namespace ZalleVio
             process.StartInfo.RedirectStandardError = true;
             process.StartInfo.UseShellExecute = false;
             process.Start();
+            // Standard error is read alongside, so a full error pipe cannot stall the command.
+            var errorRead = process.StandardError.ReadToEndAsync();
             string pOut = process.StandardOutput.ReadToEnd();
             CommandLog(pOut);
-            string pError = process.StandardError.ReadToEnd();
+            string pError = errorRead.Result;
             CommandLog(pError);
             process.WaitForExit();
             pOut = process.StandardOutput.ReadToEnd();
@@ -531,10 +538,12 @@ namespace ZalleVio
 
                 if (File.Exists(settingsFile))
                 {
-                    settingsStream = new FileStream(settingsFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                    BinaryReader binReaderA = new BinaryReader(settingsStream);
-                    cipher = binReaderA.ReadString();
-                    settingsStream.Close();
+                    using (settingsStream = new FileStream(settingsFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    {
+                        BinaryReader binReaderA = new BinaryReader(settingsStream);
+                        cipher = binReaderA.ReadString();
+                        settingsStream.Close();
+                    }
                 }
                 else
                 {
@@ -636,7 +645,7 @@ namespace ZalleVio
                 Globals.AllowRunThreatScan = (jobj["endpoint_interface_options"] != null && jobj["endpoint_interface_options"]["allow_run_threat_scan"] != null) ? jobj["endpoint_interface_options"]["allow_run_threat_scan"].ToString() : "?";
                 Globals.ProtectService = jobj["protect_service"] == null ? "?" : jobj["protect_service"].ToString();
                 Globals.MonitoringOptionsEnabled = (jobj["monitoring_options"] != null && jobj["monitoring_options"]["enabled"] != null) ? jobj["monitoring_options"]["enabled"].ToString() : "?";
-                Globals.UninstallPassword = (jobj["endpoint_tamper_protection"] != null && jobj["endpoint_tamper_protection"]["uninstall_password"] != null) ? jobj["endpoint_tamper_protection"]["uninstall_password"].ToString() : "?";
+                Globals.UninstallPassword = (jobj["endpoint_tamper_protection"] != null && jobj["endpoint_tamper_protection"]["uninstall_password"] != null) ? jobj["endpoint_tamper_protection"]["uninstall_password"].ToString() : "";
 
                 TextBoxAllowThreatScan.Text = (Globals.AllowRunThreatScan.ToLower() == "true") ? "Yes" : "No";
                 TextBoxProtectionService.Text = (Globals.ProtectService.ToLower() == "true") ? "Yes" : "No";

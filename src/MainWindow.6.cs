@@ -56,13 +56,15 @@ namespace ZalleVio
                 {
                     // FileShare.ReadWrite lets the file be opened while another process still has
                     // it open for writing.
-                    file = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                    BinaryReader file2 = new BinaryReader(file);
-                    // The file holds a single length-prefixed string, as written by
-                    // BinaryWriter.Write(string). Reading it any other way would misread the
-                    // prefix.
-                    encryptedData = file2.ReadString();
-                    file.Close();
+                    using (file = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    {
+                        BinaryReader file2 = new BinaryReader(file);
+                        // The file holds a single length-prefixed string, as written by
+                        // BinaryWriter.Write(string). Reading it any other way would misread the
+                        // prefix.
+                        encryptedData = file2.ReadString();
+                        file.Close();
+                    }
                 } else
                 {
                     return;
@@ -256,16 +258,17 @@ namespace ZalleVio
                         msg.Attachments.Add(data);
                     }
 
-                    SmtpClient client = new SmtpClient
+                    using (SmtpClient client = new SmtpClient
                     {
                         Host = Globals.SmtpHost,
                         Port = Convert.ToInt32(Globals.SmtpPort),
                         UseDefaultCredentials = false,
                         Credentials = new NetworkCredential(Globals.SmtpUser, Globals.SmtpPassword),
                         EnableSsl = Globals.SmtpSsl
-                    };
-
-                    client.Send(msg);
+                    })
+                    {
+                        client.Send(msg);
+                    }
 
                     // .Result blocks until the analytics call completes. It runs only after a
                     // successful send.
@@ -310,7 +313,7 @@ namespace ZalleVio
                 strComment += "<tr><td style='padding: 8px 10px 8px 10px;'><b>Group ID:</td><td style='padding: 8px 10px 8px 10px;'>" + Globals.GroupId + "</td></tr>";
                 strComment += "<tr><td style='padding: 8px 10px 8px 10px;'><b>Machine ID:</td><td style='padding: 8px 10px 8px 10px;'>" + Globals.MachineId + "</td></tr>";
                 strComment += "<tr><td style='padding: 8px 10px 8px 10px;'><b>Machine Name:</td><td style='padding: 8px 10px 8px 10px;'>" + Globals.MachineName + "</td></tr>";
-                strComment += "<tr><td style='padding: 8px 10px 8px 10px;'><b>Last User:</td><td style='padding: 8px 10px 8px 10px;'>" + Globals.LastUser.Replace("\\", @"\\") + "</td></tr>";
+                strComment += "<tr><td style='padding: 8px 10px 8px 10px;'><b>Last User:</td><td style='padding: 8px 10px 8px 10px;'>" + Globals.LastUser + "</td></tr>";
                 strComment += "<tr><td style='padding: 8px 10px 8px 10px;'><b>Operating System:</td><td style='padding: 8px 10px 8px 10px;'>" + Globals.OS + "</td></tr>";
                 strComment += "<tr><td style='padding: 8px 10px 8px 10px;'><b>Computer Type:</td><td style='padding: 8px 10px 8px 10px;'>" + Globals.ServerType + "</td></tr>";
                 strComment += "<tr><td style='padding: 8px 10px 8px 10px;'><b>IP Address:</td><td style='padding: 8px 10px 8px 10px;'>" + Globals.IPAddress + "</td></tr>";

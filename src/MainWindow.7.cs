@@ -10,12 +10,13 @@ namespace ZalleVio
     public partial class MainWindow : Form
     {
         /// <summary>
-        /// Closing is cancelled so the window only hides and can be shown again; clearing both
-        /// flags tells the monitoring workers to stop while it is hidden.
+        /// Closing by the user is cancelled so the window only hides and can be shown again;
+        /// Windows shutting down or the program exiting still closes it. Clearing both flags
+        /// tells the monitoring workers to stop while it is hidden.
         /// </summary>
         private void MainWindow_FormClosing(object sender, FormClosingEventArgs e)
         {
-            e.Cancel = true;
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
 
             RunLogThread = false;
             RunStatusThread = false;
@@ -36,14 +37,17 @@ namespace ZalleVio
                 CheckProtectionStatus();
 
                 // The flag is set before the worker starts so the worker does not find it false
-                // and stop at once.
+                // and stop at once; a worker that is still running goes on instead of a new one.
                 RunStatusThread = true;
 
                 // Start thread
-                StatusDelegate = new WorkerThreadStatusDelegate(WorkerThreadStatus);
-                // BeginInvoke runs the worker on a thread-pool thread with no completion callback,
-                // so this method returns without waiting.
-                StatusDelegate.BeginInvoke(null, null);
+                if (StatusDelegate == null)
+                {
+                    StatusDelegate = new WorkerThreadStatusDelegate(WorkerThreadStatus);
+                    // BeginInvoke runs the worker on a thread-pool thread with no completion callback,
+                    // so this method returns without waiting.
+                    StatusDelegate.BeginInvoke(null, null);
+                }
             }
             // tabPageLog
             else if (tabPagesMain.SelectedTab == tabPagesMain.TabPages["tabPageLog"])

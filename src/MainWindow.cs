@@ -86,7 +86,7 @@ namespace ZalleVio
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(typeof(MainWindow));
         /// <summary>
         /// Null until assigned. Invoking one while it is still null throws, so each must be set
-        /// before its worker starts.
+        /// before its worker starts. StatusDelegate is null again once its worker has stopped.
         /// </summary>
         private WorkerThreadLogDelegate LogDelegate = null;
         private WorkerThreadStatusDelegate StatusDelegate = null;

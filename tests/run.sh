@@ -7,7 +7,11 @@ cd "$(dirname "$0")/.."
 dotnet build ZalleVio.sln -nologo -v q || exit 1
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 out=$(mktemp)
-MONO_IOMAP=all timeout -k 10 900 xvfb-run -a mono "$runner" tests/ZalleVio.Tests/bin/Debug/net48/ZalleVio.Tests.dll -parallel none -verbose "$@" 2>&1 | tee "$out"
+# The tests' temporary folder has a space in its name, as a Windows profile's may.
+temp="$(mktemp -d)/Temp Folder"
+mkdir "$temp"
+MONO_IOMAP=all timeout -k 10 900 xvfb-run -a env TMPDIR="$temp" mono "$runner" tests/ZalleVio.Tests/bin/Debug/net48/ZalleVio.Tests.dll -parallel none -verbose "$@" 2>&1 | tee "$out"
+rm -rf "$(dirname "$temp")"
 failed=$(grep -c ' \[FAIL\]$' "$out")
 passed=$(( $(grep -c ' \[FINISHED\] Time:' "$out") - failed ))
 grep -q 'Finished: *ZalleVio.Tests' "$out" || failed=$((failed + 1))

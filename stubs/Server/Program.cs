@@ -131,9 +131,10 @@ namespace ServerStandIn
             // Cloud sign-in and installer
             if (verb == "POST" && path == "/api/v1/auth/login")
             {
-                string email = req.QueryString["Email"];
+                JObject login = JObject.Parse(Encoding.UTF8.GetString(body));
+                string email = (string)login["Email"];
                 var account = Accounts().FirstOrDefault(a => string.Equals((string)a["email"], email, StringComparison.OrdinalIgnoreCase)
-                                                             && (string)a["password"] == req.QueryString["Password"]);
+                                                             && (string)a["password"] == (string)login["Password"]);
                 if (account == null)
                     return Json(401, new { errors = new[] { new { message = "Invalid email or password" } } }, email + " refused");
                 string token = Guid.NewGuid().ToString("N");

@@ -23,7 +23,10 @@ namespace System.ServiceProcess
 
     public class ServiceController
     {
-        /// <summary>One line per entry: name, kind ("service" or "driver") and state, separated by tabs.</summary>
+        /// <summary>
+        /// One line per entry: name, kind ("service" or "driver") and state, separated by tabs; an optional fourth
+        /// column is the state a service hangs in when started or stopped (StartPending, say).
+        /// </summary>
         internal static readonly string FilePath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "ServiceControlManager.txt");
 
         public ServiceController(string name)
@@ -52,16 +55,22 @@ namespace System.ServiceProcess
 
         public void Stop() => Change(ServiceControllerStatus.Running, ServiceControllerStatus.Stopped, "stop");
 
-        public void WaitForStatus(ServiceControllerStatus desiredStatus)
+        public void WaitForStatus(ServiceControllerStatus desiredStatus, TimeSpan timeout)
         {
-            while (Status != desiredStatus) Thread.Sleep(250);
+            var until = DateTime.Now + timeout;
+            while (Status != desiredStatus)
+            {
+                if (DateTime.Now >= until) throw new TimeoutException("Time out has expired and the operation has not been completed.");
+                Thread.Sleep(250);
+            }
         }
 
         private void Change(ServiceControllerStatus from, ServiceControllerStatus to, string verb)
         {
             if (Status != from) throw new InvalidOperationException("Cannot " + verb + " service " + ServiceName + " on computer '.'.");
             var entries = Read();
-            entries.First(e => e[0].Equals(ServiceName, StringComparison.OrdinalIgnoreCase))[2] = to.ToString();
+            var entry = entries.First(e => e[0].Equals(ServiceName, StringComparison.OrdinalIgnoreCase));
+            entry[2] = entry.Length > 3 ? entry[3] : to.ToString();
             Write(entries);
         }
 
@@ -73,7 +82,7 @@ namespace System.ServiceProcess
             if (!File.Exists(FilePath)) return new List<string[]>();
             using (var stream = new FileStream(FilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
             using (var reader = new StreamReader(stream))
-                return reader.ReadToEnd().Split('\n').Select(l => l.Trim().Split('\t')).Where(e => e.Length == 3).ToList();
+                return reader.ReadToEnd().Split('\n').Select(l => l.Trim().Split('\t')).Where(e => e.Length >= 3).ToList();
         }
 
         /// <summary>Writes a new file and moves it over the old one, so a reader never sees half a file.</summary>
@@ -89,6 +98,13 @@ namespace System.ServiceProcess
             File.WriteAllLines(temp, lines);
             if (File.Exists(FilePath)) File.Replace(temp, FilePath, null);
             else File.Move(temp, FilePath);
+        }
+    }
+
+    public class TimeoutException : SystemException
+    {
+        public TimeoutException(string message) : base(message)
+        {
         }
     }
 }

@@ -52,6 +52,14 @@ namespace ZalleVio.Tests
                 new ServiceController("MBAMWebProtection").Stop();
                 Ui.WaitUntil(() => Color(window, "PictureBoxWebProtection") == Globals.Red.ToArgb(), 15, "the stopped engine");
                 Assert.Equal(Globals.Green.ToArgb(), Color(window, "PictureBoxRealtimeProtection"));
+
+                // Entering the page again keeps the one worker that refreshes it every 5 seconds.
+                var refreshes = 0;
+                Ui.Do(() => Ui.Field<Control>(window, "bunifuTextBoxStopWatch").TextChanged += (s, e) => refreshes++);
+                for (var i = 0; i < 3; i++) Ui.Click(window, "FlatButtonProtectionStatus");
+                Ui.Do(() => refreshes = 0);
+                System.Threading.Thread.Sleep(6000);
+                Assert.InRange(Ui.Get(() => refreshes), 1, 2);
             });
         }
 
@@ -69,6 +77,15 @@ namespace ZalleVio.Tests
                     Ui.Do(() => control.Value = true);
                     Assert.Equal(ServiceControllerStatus.Running, new ServiceController(service).Status);
                 }
+
+                // An agent service that hangs in its stop is waited for 30 seconds, then reported.
+                var scm = Path.Combine(StandIns.ProgramData, "ServiceControlManager.txt");
+                File.WriteAllText(scm, File.ReadAllText(scm).Replace("MBEndpointAgent\tservice\tRunning", "MBEndpointAgent\tservice\tRunning\tStopPending"));
+                Ui.Post(() => Ui.Field<Toggle>(window, "SwitchEndpointManagementService").Value = false);
+                var reply = System.Threading.Tasks.Task.Run(() => AgentFiles.Reply());
+                Assert.True(reply.Wait(60000), "the stop to be given up");
+                Assert.StartsWith("Could not stop the Endpoint Management Service.", reply.Result);
+                Assert.Equal(ServiceControllerStatus.StopPending, new ServiceController("MBEndpointAgent").Status);
             });
         }
 
@@ -166,15 +183,20 @@ namespace ZalleVio.Tests
         [Fact]
         public void SettingsPoliciesAndExclusionsShowTheDecryptedFiles()
         {
-            StandIns.InstallAgent();
+            StandIns.RemoveAgent();
             AgentFiles.Using(window =>
             {
-                Assert.StartsWith("ZalleVio on " + IPGlobalProperties.GetIPGlobalProperties().HostName, Ui.Get(() => window.Text));
+                // Policies chosen before the agent is installed are the first file read once it is.
                 Ui.Click(window, "FlatButtonSettings");
                 var editor = Ui.Field<SyntaxEdit>(window, "syntaxEditSettings");
-                Assert.Contains("\"MachineId\": \"" + AgentFiles.MachineId + "\"", Ui.Get(() => editor.Text));
                 Choose(window, "ComboBoxSettings2", 1);
+                Assert.Equal("Cannot find the decryption keys.", Ui.Get(() => editor.Text));
+                StandIns.InstallAgent();
+                Ui.Click(window, "FlatButtonSettings");
                 Assert.Contains("\"name\": \"Default Policy\"", Ui.Get(() => editor.Text));
+                Choose(window, "ComboBoxSettings2", 0);
+                Assert.Contains("\"MachineId\": \"" + AgentFiles.MachineId + "\"", Ui.Get(() => editor.Text));
+                Assert.StartsWith("ZalleVio on " + IPGlobalProperties.GetIPGlobalProperties().HostName, Ui.Get(() => window.Text));
                 Choose(window, "ComboBoxSettings2", 2);
                 Assert.Contains("\"exclude_from\": [", Ui.Get(() => editor.Text));
                 Check(window, "CheckBoxWordWrap2", true);
@@ -282,6 +304,12 @@ namespace ZalleVio.Tests
                 Check(window, "CheckBoxDebug", false);
                 Assert.False(Shown(window, "TextBoxDebuggingSince"));
 
+                // FRST.txt finished but Addition.txt still being written: FRST is left to run, nothing is opened.
+                File.WriteAllText(Path.Combine(StandIns.WorkingDir, "FRST.txt"), "Scan result of FRST\n==================== End of FRST.txt ========================\n");
+                File.WriteAllText(Path.Combine(StandIns.WorkingDir, "Addition.txt"), "Additional scan result of FRST\n");
+                Ui.Do(() => Ui.Call(window, "WaitFrstComplete"));
+                Assert.Empty(Ui.Get(() => Application.OpenForms.OfType<LogWindow>().Where(w => w.Visible).ToList()));
+
                 var started = DateTime.Now.AddSeconds(-1);
                 Ui.PostClick(window, "ThinButtonCollect");
                 Ui.WaitUntil(() => File.Exists(explorer) && File.ReadAllText(explorer).Contains(" Directory of " + StandIns.WorkingDir), 30, "explorer.exe to list the working folder");
@@ -365,6 +393,11 @@ namespace ZalleVio.Tests
                     Ui.WaitUntil(() => Ui.Text(window, "ThinButtonRun") == "Run", 30, "the command to end");
                     Shows(outputs[i]);
                 }
+
+                // A command that writes much to standard error before its output ends.
+                var flood = System.Threading.Tasks.Task.Run(() => Ui.Call(window, "RunShellCommand", "/bin/sh", "-c \"yes error | head -c 100000 >&2; echo Flooded\""));
+                Assert.True(flood.Wait(30000), "the command to end");
+                Shows("Flooded");
             });
         }
     }

@@ -254,6 +254,7 @@ namespace ZalleVio.Tests
         public void HelpShowsTheLatestVersionAndUpgradeSaysAlreadyInstalled()
         {
             var version = Path.Combine(Sent.Data, "spark.ver");
+            var installer = Path.Combine(StandIns.ServerRun, "ZalleVioWebInstaller.exe");
             var published = File.ReadAllText(version);
             File.WriteAllText(version, Globals.FullVersion.ToString());
             var window = StandIns.StartProgram();
@@ -263,9 +264,17 @@ namespace ZalleVio.Tests
                 Assert.Equal(Globals.FullVersion.ToString(), Ui.Text(window, "TextBoxLatestSparkVersion"));
                 Ui.PostClick(window, "BunifuThinButtonUpgrade");
                 Assert.Equal("The latest version of ZalleVio is already installed.", Ui.Answer());
+
+                // A newer version whose installer cannot be downloaded is reported.
+                File.WriteAllText(version, "99.0.0.0");
+                Ui.Do(() => Ui.Call(window, "CheckNewSparkVersion"));
+                File.Move(installer, installer + ".away");
+                Sent.Click(window, "BunifuThinButtonUpgrade");
+                Assert.Contains("(404) Not Found", Ui.Answer());
             }
             finally
             {
+                if (File.Exists(installer + ".away")) File.Move(installer + ".away", installer);
                 File.WriteAllText(version, published);
                 Sent.Close(window);
             }

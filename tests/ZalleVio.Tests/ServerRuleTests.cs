@@ -39,9 +39,7 @@ namespace ZalleVio.Tests
                 var prompt = Ui.Open<FormPrompt>();
                 Ui.Do(() => Ui.Field<TextBox>(prompt, "textBoxCode").Text = code);
                 Ui.PostClick(prompt, "buttonSubmit");
-                Assert.Contains("(401)", Ui.Answer());
-                // Fault (reported): the refused code is followed by a second, confusing "Error logging in" message.
-                Assert.StartsWith("Error logging in: ", Ui.Answer());
+                Assert.Contains("(401)", AgentFiles.Reply());
                 Assert.True(NoMessage());
                 Assert.False(File.Exists(msi));
             }
@@ -54,8 +52,9 @@ namespace ZalleVio.Tests
         [Theory]
         [InlineData(false, "", null, "Please check either to email or attach to ticket, or both.", true)]
         [InlineData(true, "", null, "Email to is empty", true)]
-        [InlineData(false, "", "", "Please provide the ticket number", true)]
+        [InlineData(true, "tech@example.com", "", "Please provide the ticket number", true)]
         [InlineData(false, "", "9999", "Ticket 9999 is not found in the Draberia support system.", false)]
+        [InlineData(false, "", "1003", "There is an error finding the requester of the ticket, the information will not be attached. \r\n{\"error\":\"RecordNotFound\",\"description\":\"Not found\"}", false)]
         [InlineData(false, "", "1001", "Is the ticket requested by Jane Doe,\r\nSubject - Agent does not start after reboot?", false)]
         public void EmailWindowWarnsAndSendsNothingUntilTheChoicesAreValid(bool email, string to, string ticket, string message, bool staysOpen)
         {
@@ -77,6 +76,29 @@ namespace ZalleVio.Tests
                 Assert.True(NoMessage());
                 Assert.Equal(mails, Sent.Mails());
                 Assert.Equal(comments, Sent.Comments(1001));
+            }
+            finally
+            {
+                Sent.Close(window);
+            }
+        }
+
+        [Fact]
+        public void EmailWindowSendsOnlyWhatItsLastOkChose()
+        {
+            var window = StandIns.StartProgram();
+            try
+            {
+                var mails = Sent.Mails();
+                Ui.Click(window, "FlatButtonLog");
+                Ui.PostClick(window, "ThinButtonEmail");
+                var dialog = Sent.Fill("tech@example.com", "", true, "");
+                Assert.Equal("Please provide the ticket number", AgentFiles.Reply());
+                Sent.Fill("tech@example.com", "", false, "1001");
+                Assert.StartsWith("Is the ticket requested by Jane Doe", Ui.Answer("No"));
+                Ui.WaitUntil(() => !dialog.Visible, 10, "the dialog to close");
+                Assert.True(NoMessage());
+                Assert.Equal(mails, Sent.Mails());
             }
             finally
             {
