@@ -58,7 +58,7 @@ namespace ZalleVio
         private bool confirmContinue = false;
         private bool opCancelled = false;
         private string EmailAddress = string.Empty;
-        private string Laluan = string.Empty;
+        private string Password = string.Empty;
         private bool OkReboot = false;
 
         /// <summary>

@@ -691,12 +691,12 @@ namespace ZalleVio
                     LoginWindow lw = new LoginWindow();
                     lw.ShowDialog();
                     EmailAddress = lw.Email;
-                    Laluan = lw.Password;
+                    Password = lw.Password;
 
                     // Authenticate with Cloud
                     if (!lw.cancelled)
                     {
-                        request_string = JsonConvert.SerializeObject(new { Email = EmailAddress, Password = Laluan });
+                        request_string = JsonConvert.SerializeObject(new { Email = EmailAddress, Password = Password });
 
                         // First authenticate and get the token; the credentials go in the body, not the URL
                         string URL = Globals.CloudServer + "/api/v1/auth/login";
