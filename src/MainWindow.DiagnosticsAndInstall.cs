@@ -584,20 +584,20 @@ namespace ZalleVio
                     }
                 }
 
-                EmailWindow wndMain = new EmailWindow();
-                wndMain.ShowDialog();
-                EmailTo = wndMain.emailTo;
-                EmailCc = wndMain.emailCc;
+                EmailWindow email = new EmailWindow();
+                email.ShowDialog();
+                EmailTo = email.emailTo;
+                EmailCc = email.emailCc;
 
-                if (wndMain.EmailSelected)
+                if (email.EmailSelected)
                 {
                     loadingMsg.Message("Please wait..", "Sending the attachment via email.", false);
-                    SendEmail(wndMain.emailTo, wndMain.emailCc, "", "Endpoint Agent diagnostics from " + Globals.MachineName, new List<string> { copy }, "Diag");
+                    SendEmail(email.emailTo, email.emailCc, "", "Endpoint Agent diagnostics from " + Globals.MachineName, new List<string> { copy }, "Diag");
                 }
-                if (wndMain.TicketSelected)
+                if (email.TicketSelected)
                 {
-                    loadingMsg.Message("Please wait..", "Attaching to ticket " + wndMain.ticketId + " in the Draberia support system.", false);
-                    if (AttachTicket(wndMain.ticketId, copyName, copy, "Diag"))
+                    loadingMsg.Message("Please wait..", "Attaching to ticket " + email.ticketId + " in the Draberia support system.", false);
+                    if (AttachTicket(email.ticketId, copyName, copy, "Diag"))
                     {
                         Message.MessageBox("File successfully attached to the Draberia support ticket.", "Success", Globals.MessageType.Success);
                     }

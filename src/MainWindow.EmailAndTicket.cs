@@ -652,24 +652,24 @@ namespace ZalleVio
                     attachmentFile.Add(eaExclusionsPath);
 
                 }
-                EmailWindow wndMain = new EmailWindow();
-                wndMain.ShowDialog();
+                EmailWindow email = new EmailWindow();
+                email.ShowDialog();
 
                 // The entered addresses are kept in fields even when the dialog is cancelled.
-                EmailTo = wndMain.emailTo;
-                EmailCc = wndMain.emailCc;
+                EmailTo = email.emailTo;
+                EmailCc = email.emailCc;
 
-                if (wndMain.EmailSelected)
+                if (email.EmailSelected)
                 {
                     loadingMsg.Message("Please wait..", "Sending the attachment via email.", false);
                     // Email sends the individual files. Only the ticket path below zips them.
-                    SendEmail(wndMain.emailTo, wndMain.emailCc, "", subject, attachmentFile, exportType);
+                    SendEmail(email.emailTo, email.emailCc, "", subject, attachmentFile, exportType);
                 }
 
                 bool isAttachedGood = false;
-                if (wndMain.TicketSelected)
+                if (email.TicketSelected)
                 {
-                    loadingMsg.Message("Please wait..", "Attaching to ticket " + wndMain.ticketId + " in the Draberia support system.", false);
+                    loadingMsg.Message("Please wait..", "Attaching to ticket " + email.ticketId + " in the Draberia support system.", false);
 
                     string strAttachmentName = "";
                     string strPathName = "";
@@ -689,7 +689,7 @@ namespace ZalleVio
                         ZipFiles(attachmentFile, zippedPath, settingZip);
                     }
                                 
-                    isAttachedGood = AttachTicket(wndMain.ticketId, strAttachmentName, strPathName, exportType);
+                    isAttachedGood = AttachTicket(email.ticketId, strAttachmentName, strPathName, exportType);
 
                     if (isAttachedGood)
                     {
