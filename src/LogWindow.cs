@@ -206,12 +206,12 @@ namespace ZalleVio
                     return FilterLog(fStream, CheckBoxError.Checked, ComboBoxFilters.Text, CheckBoxFormatJson.Checked);
                 }
             }
-            catch (System.Exception eR)
+            catch (System.Exception ex)
             {
                 // On failure the message is also returned, so the editor shows the error text in
                 // place of the log.
-                Message.MessageBox(eR.Message, "Error reading file", Globals.MessageType.Error);
-                return eR.Message;
+                Message.MessageBox(ex.Message, "Error reading file", Globals.MessageType.Error);
+                return ex.Message;
             }
         }
 
@@ -374,11 +374,11 @@ namespace ZalleVio
             try
             {
                 string commondata = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-                string mbamlogpath = commondata + @"\Draberia Endpoint Agent\Logs";
+                string agentLogPath = commondata + @"\Draberia Endpoint Agent\Logs";
 
                 OpenFileDialog openFileDialog1 = new OpenFileDialog()
                 {
-                    InitialDirectory = mbamlogpath,
+                    InitialDirectory = agentLogPath,
                     Title = "Select Agent Log File",
                     RestoreDirectory = true,
                     CheckFileExists = true,

@@ -148,20 +148,20 @@ namespace ZalleVio
                     // "2021-03-04 09:15".
                     detectionTime = time.ToString("yyyy-MM-dd HH:mm");
 
-                    string testName, location;
+                    string threatName, location;
                     // Web Protection records describe a site, not a file: the name becomes "url,
                     // ip" and the location the process path. A missing url or ip still leaves the
                     // ", " separator.
                     if (engine == "Web Protection")
                     {
-                        testName = (jsonObj["threats"][i]["mainTrace"]["websiteData"]["url"] == null ? "" : jsonObj["threats"][i]["mainTrace"]["websiteData"]["url"].ToString())
+                        threatName = (jsonObj["threats"][i]["mainTrace"]["websiteData"]["url"] == null ? "" : jsonObj["threats"][i]["mainTrace"]["websiteData"]["url"].ToString())
                                         + ", "
                                         + (jsonObj["threats"][i]["mainTrace"]["websiteData"]["ip"] == null ? "" : jsonObj["threats"][i]["mainTrace"]["websiteData"]["ip"].ToString());
                         location = jsonObj["threats"][i]["mainTrace"]["websiteData"]["processPath"] == null ? "" : jsonObj["threats"][i]["mainTrace"]["websiteData"]["processPath"].ToString();
                     }
                     else
                     {
-                        testName = jsonObj["threats"][i]["threatName"] == null ? "" : jsonObj["threats"][i]["threatName"].ToString();
+                        threatName = jsonObj["threats"][i]["threatName"] == null ? "" : jsonObj["threats"][i]["threatName"].ToString();
                         location = jsonObj["threats"][i]["mainTrace"]["objectPath"] == null ? "" : jsonObj["threats"][i]["mainTrace"]["objectPath"].ToString();
                     }
 
@@ -179,7 +179,7 @@ namespace ZalleVio
 
                     var hash = jsonObj["threats"][i]["mainTrace"]["objectMD5"] == null ? "" : jsonObj["threats"][i]["mainTrace"]["objectMD5"].ToString();
 
-                    DetectionTable.Rows.Add(id, engine, detectionTime, testName, action, result, location, type, hash);
+                    DetectionTable.Rows.Add(id, engine, detectionTime, threatName, action, result, location, type, hash);
                 }
             }
             catch { }
@@ -881,7 +881,7 @@ namespace ZalleVio
             await Task.Delay(5000);
         }
 
-        private async Task PutTaskDelay2()
+        private async Task PutTaskDelay1()
         {
             await Task.Delay(1000);
         }

@@ -58,11 +58,11 @@ namespace ZalleVio
                     // it open for writing.
                     using (file = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                     {
-                        BinaryReader file2 = new BinaryReader(file);
+                        BinaryReader reader = new BinaryReader(file);
                         // The file holds a single length-prefixed string, as written by
                         // BinaryWriter.Write(string). Reading it any other way would misread the
                         // prefix.
-                        encryptedData = file2.ReadString();
+                        encryptedData = reader.ReadString();
                         file.Close();
                     }
                 } else

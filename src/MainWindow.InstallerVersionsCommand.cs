@@ -250,9 +250,9 @@ namespace ZalleVio
                 CheckIfDebugging();
                 var result = Globals.Analytics.TrackEvent("Help", "Enter", Globals.LoginUser).Result;
             }
-            catch (Exception tDiagEx)
+            catch (Exception helpException)
             {
-                log.Error("Error initializing Help tab", tDiagEx);
+                log.Error("Error initializing Help tab", helpException);
             }
         }
 
