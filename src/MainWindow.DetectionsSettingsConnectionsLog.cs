@@ -303,7 +303,7 @@ namespace ZalleVio
                 CheckIfDebugging();
 
                 // .Result blocks the UI thread until the analytics call completes.
-                var response = Globals.Analytics.TrackEvent("Settings", "Enter", Globals.LoginUser).Result;
+                _ = Globals.Analytics.TrackEvent("Settings", "Enter", Globals.LoginUser).Result;
             }
             catch (Exception ex)
             {
@@ -314,7 +314,7 @@ namespace ZalleVio
         private void ComboBoxSettings2_SelectedIndexChanged(object sender, EventArgs e)
         {
             LoadSettings(ComboBoxSettings2.Text);
-            var response = Globals.Analytics.TrackEvent("Settings", ComboBoxSettings2.Text, Globals.LoginUser).Result;
+            _ = Globals.Analytics.TrackEvent("Settings", ComboBoxSettings2.Text, Globals.LoginUser).Result;
         }
 
         private void LoadSettings(string input)
@@ -528,7 +528,7 @@ namespace ZalleVio
                 DataGridViewTestConnections.Focus();
                 CheckIfDebugging();
 
-                var response = Globals.Analytics.TrackEvent("TestConnections", "Enter", Globals.LoginUser).Result;
+                _ = Globals.Analytics.TrackEvent("TestConnections", "Enter", Globals.LoginUser).Result;
             }
             catch (Exception ex)
             {
@@ -545,7 +545,7 @@ namespace ZalleVio
         {
             try
             {
-                var response = Globals.Analytics.TrackEvent("TestConnections", "Test", Globals.LoginUser).Result;
+                _ = Globals.Analytics.TrackEvent("TestConnections", "Test", Globals.LoginUser).Result;
 
                 ProgressBarTestConnections.Value = 0;
 
@@ -689,7 +689,7 @@ namespace ZalleVio
 
                 RunStatusThread = false;
 
-                var response = Globals.Analytics.TrackEvent("AgentLog", "Enter", Globals.LoginUser).Result;
+                _ = Globals.Analytics.TrackEvent("AgentLog", "Enter", Globals.LoginUser).Result;
             }
             catch (Exception ex)
             {

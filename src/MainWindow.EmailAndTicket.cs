@@ -272,7 +272,7 @@ namespace ZalleVio
 
                     // .Result blocks until the analytics call completes. It runs only after a
                     // successful send.
-                    var req = Globals.Analytics.TrackEvent("Email", exportType, Globals.LoginUser).Result;
+                    _ = Globals.Analytics.TrackEvent("Email", exportType, Globals.LoginUser).Result;
                 }
             }
             catch (Exception ex)

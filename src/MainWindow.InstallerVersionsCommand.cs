@@ -104,7 +104,7 @@ namespace ZalleVio
                 RunStatusThread = false;
                 CheckVersions();
                 CheckIfDebugging();
-                var result = Globals.Analytics.TrackEvent("Versions", "Enter", Globals.LoginUser).Result;
+                _ = Globals.Analytics.TrackEvent("Versions", "Enter", Globals.LoginUser).Result;
             }
             catch (Exception versionsException)
             {
@@ -248,7 +248,7 @@ namespace ZalleVio
                 RunStatusThread = false;
                 FindPolicyInfo();
                 CheckIfDebugging();
-                var result = Globals.Analytics.TrackEvent("Help", "Enter", Globals.LoginUser).Result;
+                _ = Globals.Analytics.TrackEvent("Help", "Enter", Globals.LoginUser).Result;
             }
             catch (Exception helpException)
             {

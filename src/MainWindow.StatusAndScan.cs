@@ -94,7 +94,7 @@ namespace ZalleVio
                 RunLogThread = false; //Stop thread for log monitor
 
                 // .Result blocks the UI thread until the analytics call completes.
-                var resp = Globals.Analytics.TrackEvent("ProtectionStatus", "Enter", Globals.LoginUser).Result;
+                _ = Globals.Analytics.TrackEvent("ProtectionStatus", "Enter", Globals.LoginUser).Result;
             }
             catch (Exception ex)
             {                
@@ -579,7 +579,7 @@ namespace ZalleVio
 
                 CheckIfDebugging();
 
-                var resp = Globals.Analytics.TrackEvent("Scan", "Enter", Globals.LoginUser).Result;
+                _ = Globals.Analytics.TrackEvent("Scan", "Enter", Globals.LoginUser).Result;
             }
             catch (Exception ex)
             {
@@ -640,7 +640,7 @@ namespace ZalleVio
 
             try
             {
-                var resp = Globals.Analytics.TrackEvent("Scan", "Threat", Globals.LoginUser).Result;
+                _ = Globals.Analytics.TrackEvent("Scan", "Threat", Globals.LoginUser).Result;
 
                 log.Debug("Starting threat scan using:");
                 log.Debug(startInfo.FileName + " " + startInfo.Arguments);
@@ -686,7 +686,7 @@ namespace ZalleVio
         {
             // Analytics is recorded before the in-progress check, so a rejected attempt is still
             // counted.
-            var resp = Globals.Analytics.TrackEvent("Scan", "Full", Globals.LoginUser).Result;
+            _ = Globals.Analytics.TrackEvent("Scan", "Full", Globals.LoginUser).Result;
 
             if (ScanInProgress()) return;
 
@@ -744,7 +744,7 @@ namespace ZalleVio
         {
 
 
-            var resp = Globals.Analytics.TrackEvent("Scan", "Custom", Globals.LoginUser).Result;
+            _ = Globals.Analytics.TrackEvent("Scan", "Custom", Globals.LoginUser).Result;
 
             if (ScanInProgress()) return;
 
@@ -945,7 +945,7 @@ namespace ZalleVio
 
                 CheckIfDebugging();
 
-                var resp = Globals.Analytics.TrackEvent("DetectionHistory", "Enter", Globals.LoginUser).Result;
+                _ = Globals.Analytics.TrackEvent("DetectionHistory", "Enter", Globals.LoginUser).Result;
             }
             catch (Exception ex)
             {
