@@ -72,8 +72,7 @@ namespace ZalleVio
                     DataGridViewDetections.Sort(DataGridViewDetections.Columns["Timestamp"], ListSortDirection.Descending);
                 DataGridViewDetections.Refresh();
 
-                var i2 = DataGridViewDetections.RowCount;
-                TextBoxDetectionCount.Text = i2 + " detection items";
+                TextBoxDetectionCount.Text = DataGridViewDetections.RowCount + " detection items";
 
                 setting.SetSettings("ShowDetectionOrScan", itemDetection);
             }
@@ -102,8 +101,7 @@ namespace ZalleVio
                     DataGridViewScans.Sort(DataGridViewScans.Columns["Start"], ListSortDirection.Descending);
                 DataGridViewScans.Refresh();
 
-                var i = DataGridViewScans.RowCount;
-                TextBoxDetectionCount.Text = i + " scan items";
+                TextBoxDetectionCount.Text = DataGridViewScans.RowCount + " scan items";
 
                 setting.SetSettings("ShowDetectionOrScan", itemScan);
             }
@@ -401,8 +399,7 @@ namespace ZalleVio
                     // do not hold them.
                     if (Globals.AccountId == "" && input == "Settings")
                     {
-                        var data = text;
-                        var jsonObj = JObject.Parse(data);
+                        var jsonObj = JObject.Parse(text);
                         Globals.AccountId = jsonObj["AccountId"] == null ? "" : jsonObj["AccountId"].ToString();
                         Globals.MachineId = jsonObj["MachineId"] == null ? "" : jsonObj["MachineId"].ToString();
                         Globals.MachineName = jsonObj["AgentInfo"]["fully_qualified_host_name"] == null ? "" : jsonObj["AgentInfo"]["fully_qualified_host_name"].ToString();

@@ -47,10 +47,6 @@ namespace ZalleVio
                 FileStream file;
                 string filename = programDataPath + "\\Draberia Endpoint Agent\\eaSettings.dat";
 
-                // The account token is the input to the decryption key. Without credentials the
-                // file cannot be decoded, which is why the method returns early above.
-                string token = Globals.AccountToken; 
-
                 string encryptedData;
                 if (File.Exists(filename))
                 {
@@ -71,7 +67,9 @@ namespace ZalleVio
                 }
 
                 AESEncryption decryptObj = new AESEncryption();
-                string decryptedData = decryptObj.Decrypt(encryptedData, common.GetEncryptionKey(token));
+                // The account token is the input to the decryption key. Without credentials the
+                // file cannot be decoded, which is why the method returns early above.
+                string decryptedData = decryptObj.Decrypt(encryptedData, common.GetEncryptionKey(Globals.AccountToken));
                 string jsonstr = common.FormatJsonSettings(decryptedData, "Settings");
                 JObject jsonObj = JObject.Parse(jsonstr);
                 // Throws when AgentInfo or plugins is absent. The catch below then clears the box.
@@ -355,7 +353,6 @@ namespace ZalleVio
                 IRestResponse response = client.Execute(request);
                 if (!response.IsSuccessful)
                 {
-                    string outputError = response.ErrorMessage + "\r\n" + response.Content;
                     throw new Exception("Error attaching file to the Draberia support system. " + response.Content);
                 }
 
@@ -395,8 +392,6 @@ namespace ZalleVio
                 response = client.Execute(request);
                 if (!response.IsSuccessful)
                 {
-                    string outputError = response.ErrorMessage + "\r\n" + response.Content;
-
                     Message.MessageBox(response.Content, "Cannot attach to ticket", Globals.MessageType.Error);
                     return false;
                 }
@@ -578,9 +573,7 @@ namespace ZalleVio
                 len = len / 1024;
             }
 
-            string result = String.Format("{0:0.##} {1}", len, sizes[order]);
-
-            return result;
+            return String.Format("{0:0.##} {1}", len, sizes[order]);
         }
 
         /// <summary>

@@ -124,7 +124,6 @@ namespace ZalleVio
             {
                 FileStream settingsStream;
                 string settingsFile = programDataPath + "\\Draberia Endpoint Agent\\eaSettings.dat";
-                string AccountToken = Globals.AccountToken;
                 string cipher;
 
                 if (File.Exists(settingsFile))
@@ -143,7 +142,7 @@ namespace ZalleVio
                 }
 
                 AESEncryption decrypt = new AESEncryption();
-                string jsonSettings = decrypt.Decrypt(cipher, common.GetEncryptionKey(AccountToken));
+                string jsonSettings = decrypt.Decrypt(cipher, common.GetEncryptionKey(Globals.AccountToken));
                 string formatted = common.FormatJsonSettings(jsonSettings, "Settings");
                 JObject jo = JObject.Parse(formatted);
                 
@@ -531,9 +530,7 @@ namespace ZalleVio
                 FileStream settingsStream;
                 string settingsFile = programDataPath + "\\Draberia Endpoint Agent\\policy.ea";
 
-                string GUID = Globals.NebulaMachineId;
-                string AccountToken = Globals.AccountToken;
-                string SecretPass = GUID + AccountToken;
+                string SecretPass = Globals.NebulaMachineId + Globals.AccountToken;
                 string cipher;
 
                 if (File.Exists(settingsFile))

@@ -303,15 +303,13 @@ namespace ZalleVio
                 // Skips every line equal to the first line, not just index 0, so a later duplicate
                 // of the header line is dropped as well. Throws into the catch when the file is
                 // empty, because ConfigFile[0] does not exist.
-                string[] result = ConfigFile.Where(w => w != ConfigFile[0]).ToArray();
-                return result;
+                return ConfigFile.Where(w => w != ConfigFile[0]).ToArray();
             }
             catch
             {
                 // Any read failure, including an empty file or a missing path, is reported to
                 // callers as a single JSON line with protectionState "disabled".
-                string[] t = { "{\"protectionState\" : \"disabled\"}" };
-                return t;
+                return new string[] { "{\"protectionState\" : \"disabled\"}" };
             }
             
         }
@@ -493,8 +491,7 @@ namespace ZalleVio
         private void PictureBoxConnectionState_MouseHover(object sender, EventArgs e)
         {
             // The window's one ToolTip serves every hover event.
-            ToolTip buttonToolTip = toolTip1;
-            buttonToolTip.SetToolTip(pictureBoxConnectionState, "Boomerang socket connection " + SocketConnection);
+            toolTip1.SetToolTip(pictureBoxConnectionState, "Boomerang socket connection " + SocketConnection);
         }
 
         public void ActiveMBCloudEAConnections()
