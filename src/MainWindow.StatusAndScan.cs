@@ -127,9 +127,9 @@ namespace ZalleVio
 
                 ToggleState defaultColor = new ToggleState()
                 {
-                    BackColor = Color.FromArgb(192, 57, 43),
+                    BackColor = Globals.Red,
                     BackColorInner = Color.White,
-                    BorderColor = Color.FromArgb(192, 57, 43),
+                    BorderColor = Globals.Red,
                     BorderColorInner = Color.White,
                     BorderRadius = 17,
                     BorderRadiusInner = 11,
