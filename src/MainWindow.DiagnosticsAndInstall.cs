@@ -140,23 +140,23 @@ namespace ZalleVio
         {
             try
             {
-                LogWindow log1 = new LogWindow
+                LogWindow frstWindow = new LogWindow
                 {
                     StartPosition = FormStartPosition.Manual,
                     Location = new Point(200, 200)
                 };
 
-                LogWindow log2 = new LogWindow
+                LogWindow additionWindow = new LogWindow
                 {
                     StartPosition = FormStartPosition.Manual,
                     Location = new Point(300, 300)
                 };
 
-                log1.SetFrst();
-                log2.SetFrst();
+                frstWindow.SetFrst();
+                additionWindow.SetFrst();
 
-                log1.OpenFile(SparkWorkingDir + "FRST.txt");
-                log2.OpenFile(SparkWorkingDir + "Addition.txt");
+                frstWindow.OpenFile(SparkWorkingDir + "FRST.txt");
+                additionWindow.OpenFile(SparkWorkingDir + "Addition.txt");
             }
             catch(Exception ex)
             {
